@@ -1,5 +1,4 @@
 using SYRALIO;
-using MethodReportLib;
 using System;
 using System.Drawing;
 using System.Text;

@@ -1,4 +1,3 @@
-using FlexGridEx;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,4 @@
 using SYRALIO;
-using DrawingPanelCore;
-using FootingDesigner.Views;
-using FootingDesigner.Views.Footings;
 using OpenTK.Graphics.OpenGL4;
 using OpenTK.Mathematics;
 using System;

@@ -9,7 +9,6 @@ using System.IO.Compression;
 using System.Text;
 using SYRALIO;
 using SCD = System.Collections.Specialized;
-using Crypt;
 using C1.Win.FlexGrid;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;

@@ -1,10 +1,3 @@
-using SYRALIOAppCommon;
-using SYRALIOAppCommon.Acad;
-using SYRALIOAppCommon.OpenTK;
-using SYRALIOAppCommon.OpenTK.WinForms;
-using SYRALIOAppCommon.Windows;
-using SYRALIOAppCommon.Windows.WinForms;
-using EmployDataProvider;
 using Microsoft.VisualBasic;
 using System.Data;
 using System.Drawing.Drawing2D;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
-using C1.Win.C1FlexGrid;
 using SYRALIO;
 
 namespace FootingDesigner

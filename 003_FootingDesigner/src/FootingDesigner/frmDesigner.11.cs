@@ -84,8 +84,8 @@ public partial class frmDesigner : Form
                 Directory.CreateDirectory(tempFolder);
 
             // 一時フォルダに解凍する
-            ZipFile.ExtractToDirectory(m_FileName, tempFolder,
-                Encoding.GetEncoding("shift_jis"), true);
+            using (ZipArchive zip = ZipFile.Open(m_FileName, ZipArchiveMode.Read, Encoding.GetEncoding("shift_jis")))
+                foreach (ZipArchiveEntry entry in zip.Entries) entry.ExtractToFile(Path.Combine(tempFolder, entry.FullName), true);
 
             // 一時フォルダに作成された各ファイルを、dpとｍ_Fdに読み込む
             string[] fileNames = Directory.GetFiles(tempFolder);

@@ -7,14 +7,11 @@ using System.Drawing.Imaging;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using Zalrito;
 using SYRALIO;
-using DT = DxfCore.Tables;
 
 using System.Xml;
 using System.Xml.Serialization;
 
-using DxfCore;
 using System.IO.Compression;
 using System.Data.SqlTypes;
 

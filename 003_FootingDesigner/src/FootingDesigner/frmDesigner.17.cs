@@ -17,7 +17,6 @@ namespace FootingDesigner
 
         /// </summary>
 
-        private IContainer components;
         /// <summary>
 
         /// デザイナ サポートに必要なメソッドです。このメソッドの内容を

@@ -326,7 +326,8 @@ namespace FootingDesigner
           Directory.CreateDirectory(appDataFolder);
         // A .ftd job file is a zip archive. Its entry names are decoded as Shift_JIS and extracted
         // into the app data folder, overwriting any files already there.
-        ZipFile.ExtractToDirectory(this.ofd.FileName, appDataFolder, Encoding.GetEncoding("shift_jis"), true);
+        using (ZipArchive zip = ZipFile.Open(this.ofd.FileName, ZipArchiveMode.Read, Encoding.GetEncoding("shift_jis")))
+          foreach (ZipArchiveEntry entry in zip.Entries) entry.ExtractToFile(Path.Combine(appDataFolder, entry.FullName), true);
         foreach (string file in Directory.GetFiles(appDataFolder))
         {
           // Only the first extracted file whose name without extension is "dp" is loaded. Any

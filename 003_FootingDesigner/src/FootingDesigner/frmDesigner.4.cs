@@ -8,8 +8,6 @@ using System.Drawing.Imaging;
 using System.IO;
 
 using SYRALIO;
-using C1.Win.FlexGridEx;
-using NumericUpDownEx;
 
 namespace FootingDesigner
 {

@@ -411,6 +411,7 @@ namespace FootingDesigner
                 //ｺﾏﾝﾄﾞﾗｲﾝ引数がﾌｧｲﾙ名の場合は開く
                 if (File.Exists(m_Fd.FdFileName))
                 {
+                    if (m_Fd.FdFileName.ToUpper().EndsWith(".FTD.XML")) LoadXml(m_Fd.FdFileName); else
                     LoadData(m_Fd.FdFileName);
                 }
                 else if (File.Exists(m_Fd.SyralioFileName))
@@ -613,9 +614,13 @@ namespace FootingDesigner
                 case Keys.Down:
                     dp.Shift(0.0f, m_Delta);
                     break;
+
+                default:
+                    // Keys not handled above go on to the menus (F1, Alt mnemonics, shortcuts).
+                    return base.ProcessCmdKey(ref msg, keyData);
             }
 
-            // The panel is redrawn after every key, even one not handled above.
+            // The panel is redrawn after every key handled above.
             dp.Refresh();
 
             return true;

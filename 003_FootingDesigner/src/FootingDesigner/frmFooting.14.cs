@@ -1,5 +1,3 @@
-using CNC;
-using CNCLib;
 using SYRALIO;
 using System;
 using System.Data;

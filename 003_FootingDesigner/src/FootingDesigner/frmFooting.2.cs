@@ -1,8 +1,5 @@
 using SYRALIO;
-using DxfCore;
-using FlexGridExCore;
 using Microsoft.VisualBasic;
-using NumericUpDownExCore;
 using System;
 using System.Data;
 using System.Drawing;

@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DxfCore;
 using SYRALIO;
-using NumericUpDownExCore;
 
 namespace FootingDesigner
 {

@@ -1,5 +1,4 @@
 using SYRALIO;
-using DxfCore;
 using System;
 using System.Collections.Generic;
 using System.Data;
