@@ -1,6 +1,5 @@
 using OpenTK.Graphics.OpenGL;
 using OpenTK.Mathematics;
-using C1.Win.FlexGrid;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

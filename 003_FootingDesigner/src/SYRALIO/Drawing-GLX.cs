@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using OpenTK.Graphics.OpenGL;
-using DxfCore;
-using DrawingPanelCore;
 using OpenTK.Mathematics;
 
 namespace SYRALIO

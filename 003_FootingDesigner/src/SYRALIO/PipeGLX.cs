@@ -50,7 +50,7 @@ namespace SYRALIO
         }
 
         public PipeGLX(Point3D start, Point3D end, float diameter, Color color, bool closeStart = false, bool closeEnd = false,
-            int n = 24)
+            int segments = 24)
         {
             m_Start = start;
             m_End = end;
@@ -58,7 +58,7 @@ namespace SYRALIO
             m_Color = color;
             m_CloseStart = closeStart;
             m_CloseEnd = closeEnd;
-            m_N = n;
+            m_N = segments;
 
             CalcRotateAngle();
         }

@@ -1,0 +1,15 @@
+namespace SYRALIO
+{
+	/// <summary>
+	/// 図形オブジェクトの種類。
+	/// </summary>
+	public enum ObjectEnum
+	{
+		None,
+		DrawingPoint,
+		DrawingLine,
+		DrawingPolygon,
+		DrawingRectangle,
+		DrawingString,
+	}
+}

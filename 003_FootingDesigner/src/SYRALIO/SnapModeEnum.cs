@@ -1,0 +1,12 @@
+namespace SYRALIO
+{
+	/// <summary>
+	/// スナップモード
+	/// </summary>
+	public enum SnapModeEnum
+	{
+		None,
+		Minus,
+		EndPoint,
+	}
+}
