@@ -1,5 +1,4 @@
 using SYRALIO;
-using SYRALIO.FlexGrid;
 using System;
 using System.Collections;
 using System.Collections.Generic;
