@@ -220,7 +220,7 @@ namespace FootingDesigner
                             Opening op = Opeinings[n];
 
                             //開口の場所取得
-                            op.Location = this.GetLineInfo(dp, op.Object, m_IsReverse);
+                            op.Location = GetLineInfo(dp, op.Object, m_IsReverse);
 
                             fo.Openings.Add(op);
 

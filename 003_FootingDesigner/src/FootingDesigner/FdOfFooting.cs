@@ -662,7 +662,7 @@ namespace FootingDesigner
 					{
 						PointObject pnt = pnts[j];
 						VentHole vh = new VentHole(this, dp, pnt, footing);
-						LineFooting lf = vh.LineFooting;  //基礎梁情報
+						Footing lf = vh.LineFooting;  //基礎梁情報
 
 						// In wall construction, when the setting is on, an opening under a wall
 						// takes no moment or shear from its beam.

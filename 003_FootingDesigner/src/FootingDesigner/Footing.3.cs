@@ -1568,7 +1568,7 @@ namespace FootingDesigner
         /// Mixed-size entries are only offered when useMix is true. Their names must match the keys
         /// in GetBarArea and GetBarWeight.
         /// </summary>
-        public static List<string> GetBarList(bool useMix)//単径-径混
+        public static List<string> GetBarList(bool useMix = false)//単径-径混
         {
             List<string> barList = [ "D10", "D13", "D16", "D19", "D22", "D25", ];
             if ( useMix == true )

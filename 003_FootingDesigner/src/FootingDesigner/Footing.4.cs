@@ -433,7 +433,7 @@ namespace FootingDesigner
 		{ // 노출 구간의 콘크리트 자중 추적(Sgc * V)
 			StringBuilder sb = new StringBuilder();
 
-			if(m_Shape == FootingShapeEnum.Nuno || m_Shape == FootingShapeEnum.NunoTi_W)
+			if(m_Shape == FootingShapeEnum.NunoTi || m_Shape == FootingShapeEnum.NunoTi_W)
 			{
 				float b = m_b / 1000.0f;
 				float h = (m_h1 + m_h2 - m_t) / 1000.0f;
