@@ -63,7 +63,6 @@ namespace SYRALIO
 		public void MoveSelectedObjects(float dx, float dy)
 		{
 			foreach (DrawingObject o in SelectedObjects()) o.Move(dx, dy);
-			m_Changed = true;
 			Invalidate();
 		}
 
@@ -85,7 +84,6 @@ namespace SYRALIO
 				else m_Lines.Add((LineObject)c);
 				list.Add(c);
 			}
-			m_Changed = true;
 			Invalidate();
 			return list;
 		}
@@ -104,7 +102,6 @@ namespace SYRALIO
 			foreach (PolygonObject o in m_SelectedPolygons) m_Polygons.Remove(o);
 			foreach (StringObject o in m_SelectedStrings) m_Strings.Remove(o);
 			ClearSelectedObject();
-			m_Changed = true;
 		}
 
 		/// <summary>
@@ -145,7 +142,6 @@ namespace SYRALIO
 				o.Points = pts;
 				changed.Add(o);
 			}
-			if (changed.Count > 0) m_Changed = true;
 			if (redraw) Refresh();
 			return changed;
 		}

@@ -21,7 +21,25 @@ namespace SYRALIO
 		/// </summary>
 		public void Save(string fileName)
 		{
-			using (DataSet ds = new DataSet("DrawingPanel"))
+			using (DataSet ds = CreateDataSet()) ds.WriteXml(fileName);
+		}
+
+		/// <summary>
+		/// 図面の内容を表す文字列(変更の有無の判定用)
+		/// </summary>
+		private string GetContents()
+		{
+			using (DataSet ds = CreateDataSet())
+			using (System.IO.StringWriter sw = new System.IO.StringWriter())
+			{
+				ds.WriteXml(sw);
+				return sw.ToString();
+			}
+		}
+
+		private DataSet CreateDataSet()
+		{
+			DataSet ds = new DataSet("DrawingPanel");
 			{
 				AddTable(ds, "SystemInfo", "Key", "Value").Rows.Add("ApplicationName", Application.ProductName);
 				DataTable t = AddTable(ds, "JobInfo", "Key", "Value");
@@ -87,8 +105,8 @@ namespace SYRALIO
 					AddRow(t, i, o.Text, o.Point.X, o.Point.Y, o.Angle, f.Name, f.Size, f.Style, o.Color, o.Layer, o.Tag, o.Name);
 					AddInfo(ti, i, o.Info);
 				}
-				ds.WriteXml(fileName);
 			}
+			return ds;
 		}
 
 		private static DataTable AddTable(DataSet ds, string name, params string[] columns)

@@ -62,12 +62,10 @@ namespace SYRALIO
 		protected override void OnMouseDoubleClick(MouseEventArgs e)
 		{
 			base.OnMouseDoubleClick(e);
-			// 多角形と面積計測はダブルクリックでも閉じる(2回目のクリックで増えた頂点は除く)
-			if ((m_Mode == ModeEnum.FormatInputMode || m_Mode == ModeEnum.面積計測) && m_PointBuffer.Count >= 4)
-			{
-				m_PointBuffer.RemoveAt(m_PointBuffer.Count - 1);
-				FinishPolygon();
-			}
+			// ダブルクリックの2回目のボタンアップはクリックとして扱わない。多角形と面積計測はここで閉じる
+			m_LeftDown = false;
+			RectRubberBand.Erase();
+			if ((m_Mode == ModeEnum.FormatInputMode || m_Mode == ModeEnum.面積計測) && m_PointBuffer.Count >= 3) FinishPolygon();
 		}
 
 		#endregion
@@ -86,7 +84,6 @@ namespace SYRALIO
 				case ModeEnum.VentHoleIsertMode:
 					PointsBeforeAdd?.Invoke(this, EventArgs.Empty);
 					m_Points.Add(sp, string.Empty, m_Points.Shape, m_Points.Size, m_Points.Color, m_Points.Width, m_Points.Style, m_Points.Layer);
-					m_Changed = true;
 					PointDrawn?.Invoke(this, new ObjectDrawnEventArgs(m_Points.Count - 1));
 					break;
 				case ModeEnum.LinearInsertMode2:
@@ -210,7 +207,7 @@ namespace SYRALIO
 
 		private void AddVertex(PointF p)
 		{
-			if (m_PointBuffer.Count < MaxVertex) m_PointBuffer.Add(p);
+			if (m_PointBuffer.Count < MaxVertex && (m_PointBuffer.Count == 0 || m_PointBuffer[m_PointBuffer.Count - 1] != p)) m_PointBuffer.Add(p);
 		}
 
 		/// <summary>
@@ -225,12 +222,10 @@ namespace SYRALIO
 				case ModeEnum.LinearInsertMode2:
 					LinesBeforeAdd?.Invoke(this, EventArgs.Empty);
 					m_Lines.Add(p1, p2);
-					m_Changed = true;
 					LineDrawn?.Invoke(this, new ObjectDrawnEventArgs(m_Lines.Count - 1));
 					break;
 				case ModeEnum.LineSelectMode1:
 					m_BaseLines.Add(p1, p2);
-					m_Changed = true;
 					BaseLineDrawn?.Invoke(this, new ObjectDrawnEventArgs(m_BaseLines.Count - 1));
 					break;
 				case ModeEnum.SlabBlockRectangleInsertMode:
@@ -243,7 +238,6 @@ namespace SYRALIO
 					ro.CrossWidth = m_Rectangles.CrossWidth;
 					ro.CrossStyle = m_Rectangles.CrossStyle;
 					m_Rectangles.Add(ro);
-					m_Changed = true;
 					RectangleDrawn?.Invoke(this, new ObjectDrawnEventArgs(m_Rectangles.Count - 1));
 					break;
 				case ModeEnum.二点間距離計測:
@@ -277,7 +271,6 @@ namespace SYRALIO
 			po.CrossWidth = m_Polygons.CrossWidth;
 			po.CrossStyle = m_Polygons.CrossStyle;
 			m_Polygons.Add(po);
-			m_Changed = true;
 			PolygonDrawn?.Invoke(this, new ObjectDrawnEventArgs(m_Polygons.Count - 1));
 		}
 
@@ -291,7 +284,6 @@ namespace SYRALIO
 			foreach (StringObject s in m_StringBuffer)
 				m_Strings.Add(new StringObject(s.Text, p, s.Angle, s.Font, s.Color, layer ?? s.Layer));
 			m_StringBuffer.Clear();
-			m_Changed = true;
 		}
 
 		/// <summary>
@@ -336,7 +328,6 @@ namespace SYRALIO
 			ClearPointBuffer();
 			ClearSelectedObject();
 			if (dx == 0f && dy == 0f) return;
-			m_Changed = true;
 			switch (m_Mode)
 			{
 				case ModeEnum.ColumnPMoveMode:

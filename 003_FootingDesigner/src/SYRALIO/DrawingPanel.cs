@@ -103,6 +103,7 @@ namespace SYRALIO
 
 		private ModeEnum m_Mode = ModeEnum.None;
 		private bool m_Changed = false;
+		private string m_SavedContents = null;
 
 		/// <summary>マウス操作モード。変えると指示途中の点と選択を破棄する</summary>
 		public ModeEnum Mode
@@ -117,11 +118,18 @@ namespace SYRALIO
 		/// <summary>trueの間、ドラッグした範囲を拡大表示する(1回で解除)</summary>
 		public bool AreaZoom { get; set; }
 
-		/// <summary>図面が変更されたか。パネルでの編集、ClearAllで立つ</summary>
+		/// <summary>
+		/// 図面が変更されたか。最後に false にしたときと内容(Saveで書く内容)が違えば true。
+		/// false にするとその時の内容を基準にする
+		/// </summary>
 		public bool Changed
 		{
-			get { return m_Changed; }
-			set { m_Changed = value; }
+			get { return m_Changed || GetContents() != m_SavedContents; }
+			set
+			{
+				m_Changed = value;
+				if (!value) m_SavedContents = GetContents();
+			}
 		}
 
 		/// <summary>表示の移動量X(図面座標)</summary>
@@ -444,7 +452,7 @@ namespace SYRALIO
 			m_JobInfo.Clear();
 			UndoStack.Clear();
 			RedoStack.Clear();
-			m_Changed = false;
+			Changed = false;
 		}
 
 		/// <summary>
@@ -467,7 +475,6 @@ namespace SYRALIO
 				m_Lines.Clear();
 				m_Strings.Clear();
 			}
-			m_Changed = true;
 			Invalidate();
 		}
 	}
