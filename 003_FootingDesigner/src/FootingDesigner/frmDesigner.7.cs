@@ -734,6 +734,7 @@ namespace FootingDesigner
                                 return;
                             UndoRedo ur = new UndoRedo(dp.Name, "FileName");
                             m_Urm.PushUndo(ur, dp);
+                            dp.Lines.Move(e.Index, x, y);
                             m_PrevX = x;
                             m_PrevY = y;
                             if (m_Urm.AfterUndo)
