@@ -27,6 +27,7 @@ namespace SYRALIO
 			m_LeftDown = true;
 			m_Dragging = false;
 			m_DownPixel = e.Location;
+			m_CursorPixel = e.Location;
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
