@@ -210,6 +210,7 @@ namespace FootingDesigner
         Text0,
         /// <summary>名称を表す文章</summary>
         Text1,
+        AnchorBolt, Floor, Lintel, // 系統名: AnchorBolt1, Floor1, Lintel1 の IndexOf 検索用
 
         /// <summary>未設定</summary>
         Default

@@ -358,7 +358,7 @@ namespace FootingDesigner
                         }
                         else if (item == "UseBarCenter")
                         {
-                            Footing.UseBarCenter = true;
+                            Footing.UseBarCenter = Convert.ToBoolean(dr["F_Value"]);
                         }
                         else if (item == "HasStirrupHook")
                         {

@@ -252,7 +252,7 @@ namespace FootingDesigner
                 dr = dt.NewRow();
                 dr["F_Item"] = "StirrupKl";
                 dr["F_Name"] = "ﾍﾞｰｽ下部のかぶり(mm)";
-                dr["F_Value"] = Footing.StirrupKb;
+                dr["F_Value"] = Footing.StirrupKl;
                 dr["F_Show"] = true;
                 dr["F_Order"] = order.ToString("0000");
                 dt.Rows.Add(dr);
@@ -609,7 +609,7 @@ namespace FootingDesigner
 
                 order++;
                 dr = dt.NewRow();
-                dr["F_Item"] = "SlabBarMin";
+                dr["F_Item"] = "SlabMinBar";
                 dr["F_Name"] = "ｽﾗﾌﾞ筋最小径";
                 dr["F_Value"] = Slab.MinBar;
                 dr["F_Show"] = true;
@@ -618,7 +618,7 @@ namespace FootingDesigner
 
                 order++;
                 dr = dt.NewRow();
-                dr["F_Item"] = "SlabBarMax";
+                dr["F_Item"] = "SlabMaxBar";
                 dr["F_Name"] = "ｽﾗﾌﾞ筋最大径";
                 dr["F_Value"] = Slab.MaxBar;
                 dr["F_Show"] = true;

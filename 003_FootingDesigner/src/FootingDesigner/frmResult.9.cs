@@ -81,7 +81,7 @@ namespace FootingDesigner
                     // The check text is split on '\r' alone, and the '\n' that follows is stripped
                     // from each piece below. A CRLF-separated result therefore becomes one printed
                     // line per piece, and a trailing CRLF gives one empty line.
-                    string[] s2 = m_Fd.Check4GoVentHole(m_St, vh).Split('\r', StringSplitOptions.None);
+                    string[] s2 = m_Fd.Check4GoVentHole(m_St, vh).Split(new[] { '\r' }, StringSplitOptions.None);
 
                     // Output Str
                     for (int j = 0; j < s2.Length; j++)
