@@ -46,7 +46,7 @@ namespace FootingDesigner
         {
             // The designer opens this dialog at start while the user name is empty, so the name is
             // required; the company name is printed on every sheet.
-            Fd.ClearErrIcon(err, this);
+            err.Clear();
             bool valid = true;
             if (txtCompanyName.Text.Trim() == string.Empty) { err.SetError(txtCompanyName, "入力して下さい。"); valid = false; }
             if (txtUser.Text.Trim() == string.Empty) { err.SetError(txtUser, "入力して下さい。"); valid = false; }

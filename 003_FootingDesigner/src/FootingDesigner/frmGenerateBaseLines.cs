@@ -41,7 +41,7 @@ namespace FootingDesigner
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            Fd.ClearErrIcon(err, this);
+            err.Clear();
             bool valid = true;
             foreach (TextBox txt in new TextBox[] { txtXPitch, txtYPitch })
             {
