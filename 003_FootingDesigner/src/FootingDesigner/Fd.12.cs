@@ -402,7 +402,8 @@ namespace FootingDesigner
         public static void ClearErrIcon(ErrorProvider err, Control ctl)
         {
             // Only the children are cleared, depth first; ctl itself gets no SetError call.
-            foreach (Control child in ctl.Controls)
+            // A copy of the list: under Mono, SetError adds its icon to the same collection.
+            foreach (Control child in new System.Collections.ArrayList(ctl.Controls))
             {
                 err.SetError(child, "");
                 ClearErrIcon(err, child);

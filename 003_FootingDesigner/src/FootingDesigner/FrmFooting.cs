@@ -111,7 +111,9 @@ namespace FootingDesigner
             // once and stay null unless the caller sets them.
             set
             {
-                this.m_MultiLObjects = value;
+                // A copy: closing another editor clears dp.SelectedLines before 更新.
+                this.m_MultiLObjects = new SYRALIO.Lines();
+                this.m_MultiLObjects.AddLines(value);
             }
         }
 
