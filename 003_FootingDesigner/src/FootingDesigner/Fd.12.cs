@@ -405,7 +405,8 @@ namespace FootingDesigner
             // A copy of the list: under Mono, SetError adds its icon to the same collection.
             foreach (Control child in new System.Collections.ArrayList(ctl.Controls))
             {
-                err.SetError(child, "");
+                // Mono adds an icon window to the parent even for "", and a TabControl takes only pages.
+                if (!(ctl is TabControl)) err.SetError(child, "");
                 ClearErrIcon(err, child);
             }
         }

@@ -22,7 +22,7 @@ namespace FootingDesigner
         private int m_Index = -1;
         private bool m_IsMulti = false;
         private PointObject m_PObject = null;
-        private Points m_MultiObjects = null;
+        private List<PointObject> m_MultiObjects = null;
         private TextBox[] m_Boxes = null;
         /// <summary>
         /// 画面に読み込んでから変更された軸力キー。複数編集ではこれだけを反映する
@@ -82,9 +82,16 @@ namespace FootingDesigner
             set { this.m_PObject = value; }
         }
 
+        /// <summary>
+        /// 複数選択。閉じられた他のｴﾃﾞｨﾀが選択集合をｸﾘｱするので、写しを持つ
+        /// </summary>
         public Points MultiObjects
         {
-            set { this.m_MultiObjects = value; }
+            set
+            {
+                this.m_MultiObjects = new List<PointObject>();
+                for (int i = 0; i < value.Count; i++) this.m_MultiObjects.Add(value[i]);
+            }
         }
 
         /// <summary>

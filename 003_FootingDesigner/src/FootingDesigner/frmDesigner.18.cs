@@ -265,6 +265,8 @@ namespace FootingDesigner
 
 		private void SetLayerVisible(bool visible, params LayerEnum[] layers)
 		{
+			// The layer being input stays shown, so what is drawn on it does not vanish.
+			visible |= m_Command != SelectedCommandEnum.Neutral && Array.IndexOf(layers, m_Layer) >= 0;
 			foreach (LayerEnum layer in layers)
 			{
 				string name = layer.ToString();

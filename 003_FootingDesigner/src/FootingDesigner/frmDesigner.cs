@@ -413,6 +413,9 @@ namespace FootingDesigner
                 {
                     if (m_Fd.FdFileName.ToUpper().EndsWith(".FTD.XML")) LoadXml(m_Fd.FdFileName); else
                     LoadData(m_Fd.FdFileName);
+                    m_Fd.AddQuake();
+                    m_Fd.AddWind();
+                    Text = Application.ProductName + "：" + Fd.GetFileNameWithoutExt(m_Fd.FdFileName);
                 }
                 else if (File.Exists(m_Fd.SyralioFileName))
                 {

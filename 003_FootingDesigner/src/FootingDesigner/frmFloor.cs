@@ -17,7 +17,7 @@ namespace FootingDesigner
         private int m_Index = -1;
         private bool m_IsMulti = false;
         private PolygonObject m_Object = null;
-        private Polygons m_MultiObjects = null;
+        private List<PolygonObject> m_MultiObjects = null;
         /// <summary>
         /// 画面に読み込んでから変更された Info キー。複数編集ではこれだけを反映する
         /// </summary>
@@ -74,9 +74,16 @@ namespace FootingDesigner
             set { this.m_Object = value; }
         }
 
+        /// <summary>
+        /// 複数選択。閉じられた他のｴﾃﾞｨﾀが選択集合をｸﾘｱするので、写しを持つ
+        /// </summary>
         public Polygons MultiObjects
         {
-            set { this.m_MultiObjects = value; }
+            set
+            {
+                this.m_MultiObjects = new List<PolygonObject>();
+                for (int i = 0; i < value.Count; i++) this.m_MultiObjects.Add(value[i]);
+            }
         }
 
         /// <summary>

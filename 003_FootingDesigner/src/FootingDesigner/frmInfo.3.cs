@@ -139,11 +139,6 @@ namespace FootingDesigner
         private System.Windows.Forms.TabPage tab2;
         private System.Windows.Forms.Label lblPolicy;
         private System.Windows.Forms.TextBox txtPolicy;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
-        private System.Drawing.Font Font;
-        private System.Drawing.Point Location;
-        private System.Windows.Forms.Padding Margin;
         Fd m_Fd = null;
         /// <summary>階別の地震力・風圧力（階, X, Y の文字列）。fg に表示する。</summary>
         DataTable m_Table = null;
@@ -207,7 +202,7 @@ namespace FootingDesigner
         public bool HasPentHouse { get { return chkHasPentHouse.Checked; } set { chkHasPentHouse.Checked = value; cboBuildSize_SelectedIndexChanged(this, EventArgs.Empty); } }
         public string BuildRegion { get { return cboBuildRegion.Text; } set { cboBuildRegion.Text = value; } }
         public string FireProof { get { return cboFireProof.Text; } set { cboFireProof.Text = value; } }
-        public float QuakeZoneCoef { get { return ToSingle(cboQuakeZoneCoef.Text); } set { cboQuakeZoneCoef.Text = value.ToString("0.0"); } }
+        public float QuakeZoneCoef { get { return ToSingle(cboQuakeZoneCoef.Text); } set { cboQuakeZoneCoef.Text = value.ToString("0.0##"); } }
         public string Roughness { get { return cboRoughness.Text; } set { cboRoughness.Text = value; } }
         public float WindSpeed { get { return ToSingle(cboWindSpeed.Text); } set { cboWindSpeed.Text = value.ToString(); } }
         public float MaxHeight { get { return ToSingle(txtMaxHeight.Text); } set { txtMaxHeight.Text = value.ToString(); } }
@@ -501,7 +496,11 @@ namespace FootingDesigner
                     foreach (TabPage page in tab.TabPages)
                     {
                         bool hasError = page == tab1 && m_Table.HasErrors;
-                        foreach (Control c in page.Controls) hasError |= err.GetError(c) != string.Empty;
+                        // A copy is walked: under Mono the error provider adds its icons to the page.
+                        Control[] controls = new Control[page.Controls.Count];
+                        page.Controls.CopyTo(controls, 0);
+                        foreach (Control c in controls)
+                            if ((c is TextBox || c is ComboBox || c is DateTimePicker) && err.GetError(c) != string.Empty) hasError = true;
                         if (hasError) { tab.SelectedTab = page; break; }
                     }
                     sl.Text = "入力に不備があります。ｴﾗｰｱｲｺﾝの項目を確認して下さい。";

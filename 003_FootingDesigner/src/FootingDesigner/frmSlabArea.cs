@@ -24,7 +24,7 @@ namespace FootingDesigner
         private int m_Index = -1;
         private bool m_IsMulti = false;
         private PolygonObject m_Object = null;
-        private Polygons m_MultiObjects = null;
+        private List<PolygonObject> m_MultiObjects = null;
         private TextBox[] m_Bars = null;
         private CheckBox[] m_Flags = null;
         /// <summary>
@@ -85,9 +85,16 @@ namespace FootingDesigner
             set { this.m_Object = value; }
         }
 
+        /// <summary>
+        /// 複数選択。閉じられた他のｴﾃﾞｨﾀが選択集合をｸﾘｱするので、写しを持つ
+        /// </summary>
         public Polygons MultiObjects
         {
-            set { this.m_MultiObjects = value; }
+            set
+            {
+                this.m_MultiObjects = new List<PolygonObject>();
+                for (int i = 0; i < value.Count; i++) this.m_MultiObjects.Add(value[i]);
+            }
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace FootingDesigner
         private int m_Index = -1;
         private bool m_IsMulti = false;
         private LineObject m_LObject = null;
-        private Lines m_MultiObjects = null;
+        private List<LineObject> m_MultiObjects = null;
         /// <summary>
         /// 画面に読み込んでから変更された項目 ("Type", "NC")。複数編集ではこれだけを反映する
         /// </summary>
@@ -68,9 +68,16 @@ namespace FootingDesigner
             set { this.m_LObject = value; }
         }
 
+        /// <summary>
+        /// 複数選択。閉じられた他のｴﾃﾞｨﾀが選択集合をｸﾘｱするので、写しを持つ
+        /// </summary>
         public Lines MultiObjects
         {
-            set { this.m_MultiObjects = value; }
+            set
+            {
+                this.m_MultiObjects = new List<LineObject>();
+                for (int i = 0; i < value.Count; i++) this.m_MultiObjects.Add(value[i]);
+            }
         }
 
         /// <summary>
