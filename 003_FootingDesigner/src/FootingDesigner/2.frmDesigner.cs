@@ -147,6 +147,7 @@ namespace FootingDesigner
             // 1.2 and 0.833 are roughly reciprocal (1 / 1.2 ≈ 0.833), so zooming in and then out
             // returns close to the starting scale.
             dp.Zoom(mp, 0F, 1.2F, 0.833F);
+            m_ZoomRatio = 1.0f;
         }
 
         // ******************* ヘルプメニュー

@@ -66,6 +66,7 @@ namespace FootingDesigner
                 // アンドゥ・リドゥバッファをクリアする
                 m_Urm.ClearUndoStack();
                 m_Urm.ClearRedoStack();
+                dp.Changed = false;
             }
             catch (Exception ex)
             {

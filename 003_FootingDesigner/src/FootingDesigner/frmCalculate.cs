@@ -21,7 +21,7 @@ namespace FootingDesigner
             for (int i = 0; i < items.Count; i++)
             {
                 // The policy page has nothing below its heading while the job has no policy text.
-                clbItems.Items.Add(items[i], !(i == 1 && m_Fd.Policy == string.Empty));
+                clbItems.Items.Add(items[i], !(i == 1 && string.IsNullOrEmpty(m_Fd.Policy)));
             }
             rdoAllItems.Checked = true;
         }
@@ -80,7 +80,6 @@ namespace FootingDesigner
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            Fd.ClearErrIcon(err, this);
             if (Selected.Length == 0)
             {
                 err.SetError(clbItems, "出力する項目を選択して下さい。");

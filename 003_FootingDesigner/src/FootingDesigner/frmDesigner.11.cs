@@ -361,7 +361,7 @@ public partial class frmDesigner : Form
                 {
                     line.Color = Color.SkyBlue;
                 }
-                else if (line.Layer == LayerEnum.BaseLine.ToString())
+                else if (line.Layer == LayerEnum.SubLine.ToString())
                 {
                     line.Color = Color.Black;
                 }

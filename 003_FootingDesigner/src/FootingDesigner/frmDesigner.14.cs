@@ -633,6 +633,7 @@ namespace FootingDesigner
 						lo.Info.Set("Type", type);
 						lo.Info.Set("NL", NL.ToString());
 						lo.Info.Set("NSLeft", NSLeft.ToString());
+						lo.Info.Set("NSRight", NSRight.ToString());
 						dp.Lines.Add(lo);
 					}
 					else

@@ -184,35 +184,35 @@ namespace SYRALIO
 		}
 
 		/// <summary>
-		/// Left が点にある最初の線を返します。無ければ null。
+		/// Left が点にある最初の線(垂直線を除く。点から右へ延びる線)を返します。無ければ null。
 		/// </summary>
 		public LineObject SearchByLeft( string[] layers, PointF point )
 		{
-			return First( layers, l => LineObject.Same( l.Left, point ) );
+			return First( layers, l => !l.IsVertical && LineObject.Same( l.Left, point ) );
 		}
 
 		/// <summary>
-		/// Right が点にある最初の線を返します。無ければ null。
+		/// Right が点にある最初の線(垂直線を除く。点から左へ延びる線)を返します。無ければ null。
 		/// </summary>
 		public LineObject SearchByRight( string[] layers, PointF point )
 		{
-			return First( layers, l => LineObject.Same( l.Right, point ) );
+			return First( layers, l => !l.IsVertical && LineObject.Same( l.Right, point ) );
 		}
 
 		/// <summary>
-		/// Top が点にある最初の線を返します。無ければ null。
+		/// Top が点にある最初の線(水平線を除く。点から下へ延びる線)を返します。無ければ null。
 		/// </summary>
 		public LineObject SearchByTop( string[] layers, PointF point )
 		{
-			return First( layers, l => LineObject.Same( l.Top, point ) );
+			return First( layers, l => !l.IsHorizontal && LineObject.Same( l.Top, point ) );
 		}
 
 		/// <summary>
-		/// Bottom が点にある最初の線を返します。無ければ null。
+		/// Bottom が点にある最初の線(水平線を除く。点から上へ延びる線)を返します。無ければ null。
 		/// </summary>
 		public LineObject SearchByBottom( string[] layers, PointF point )
 		{
-			return First( layers, l => LineObject.Same( l.Bottom, point ) );
+			return First( layers, l => !l.IsHorizontal && LineObject.Same( l.Bottom, point ) );
 		}
 
 		/// <summary>
