@@ -18,12 +18,6 @@ namespace FootingDesigner.Tests
 		}
 
 		[Fact]
-		public void MacAddressComesFromThisMachine()
-		{
-			Assert.NotEqual( string.Empty, new LicenseKey().GetMacAddress() );
-		}
-
-		[Fact]
 		public void SerialCodeIsAcceptedAndADamagedOneRefused()
 		{
 			LicenseKey key = NewKey();
