@@ -92,8 +92,9 @@ namespace FootingDesigner.Tests
 				if ( m_Seen.Contains( f ) || !f.Visible || !f.Modal ) continue;
 				m_Seen.Add( f );
 				Seen.Add( f.GetType().Name + ":" + string.Join( " ", Texts( f ) ) );
-				if ( m_Answers.Count > 0 ) m_Answers.Dequeue()( f );
-				else Press( "OK" )( f );
+				Action<Form> answer = m_Answers.Count > 0 ? m_Answers.Dequeue() : Press( "OK" );
+				// Answered after the tick returns, so a dialog that the answer opens is answered too.
+				f.BeginInvoke( new Action( () => answer( f ) ) );
 			}
 		}
 

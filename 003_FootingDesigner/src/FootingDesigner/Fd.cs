@@ -18,7 +18,7 @@ namespace FootingDesigner
 		public static int Shift { get { return 19; } }
 
 		/*インスタンスフィールド*/
-		string m_Policy;
+		string m_Policy = string.Empty;
 
 		public Fd()
 		{
