@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -23,6 +24,7 @@ namespace FootingDesigner.Tests
 			System.Text.Encoding.RegisterProvider( System.Text.CodePagesEncodingProvider.Instance );
 			// What Program.Main sets once the key has been checked.
 			Fd.ExpirationDate = DateTime.Today.AddYears( 1 );
+			SeedAppData();
 			Fd = new Fd();
 			// A first start asks for the company data; the tests start with it entered.
 			Fd.ReadConfig();
@@ -30,6 +32,27 @@ namespace FootingDesigner.Tests
 			Form = new frmDesigner( Fd );
 			Form.Show();
 			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// The program copies its data files from its own folder (Application.StartupPath) on first run;
+		/// under the test host that is the host's folder, so the files shipped to the test output are
+		/// copied here the same way: when missing or older.
+		/// </summary>
+		private static void SeedAppData()
+		{
+			string src = AppDomain.CurrentDomain.BaseDirectory;
+			string appData = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData );
+			string fd = Path.Combine( appData, "FootingDesigner" );
+			List<(string, string)> files = new[] { "Setup.xml", "Config.xml", "Parameter.xml", "LoadItem.xml", "Hardware.xml" }
+				.Select( f => (Path.Combine( src, f ), Path.Combine( fd, f )) ).ToList();
+			files.Add( (Path.Combine( src, "Template", "Template.Load.xml" ), Path.Combine( fd, "Template.Load.xml" )) );
+			files.AddRange( Directory.GetFiles( Path.Combine( src, "Template" ), "*.tbl" ).Select( f => (f, Path.Combine( appData, "FdSt", Path.GetFileName( f ) )) ) );
+			foreach ( (string from, string to) in files )
+			{
+				Directory.CreateDirectory( Path.GetDirectoryName( to ) );
+				if ( !File.Exists( to ) || File.GetLastWriteTime( to ) < File.GetLastWriteTime( from ) ) File.Copy( from, to, true );
+			}
 		}
 
 		public DrawingPanel Dp => Get<DrawingPanel>( "dp" );

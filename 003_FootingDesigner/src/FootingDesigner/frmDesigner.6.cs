@@ -806,7 +806,7 @@ namespace FootingDesigner
                 // the other companion windows are closed first.
                 CloseForms(m_FormDesignLoad);
                 m_Mode = SelectedModeEnum.DLoadArea;
-                dp.Mode = ModeEnum.None;
+                dp.Mode = ModeEnum.FooingSelectMode;
                 SetLayer();
                 m_FormDesignLoad.Show();
             }
@@ -868,7 +868,7 @@ namespace FootingDesigner
                     new Point(dp.Left + dp.Width - m_FormStress.Width, dp.Top));
                 CloseForms(m_FormStress);
                 m_Mode = SelectedModeEnum.Stress;
-                dp.Mode = ModeEnum.None;
+                dp.Mode = ModeEnum.FooingSelectMode;
                 SetLayer();
                 m_FormStress.Show();
             }
