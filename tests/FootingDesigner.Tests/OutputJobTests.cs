@@ -31,10 +31,12 @@ namespace FootingDesigner.Tests
 		/// <summary>
 		/// 3640 x 2730 outline on base lines X1-X3 / Y1-Y2 (pitch 1820 / 2730), a footing beam on each side and one
 		/// across at X2, walls on the lower beam, a column at the upper right, a slab area with two blocks; job info
-		/// for a one-storey べた基礎 job. All drawn with the window's own input modes.
+		/// for a one-storey job of the given footing type. All drawn with the window's own input modes.
 		/// </summary>
-		private static void DrawPlan( Designer d )
+		private static void DrawPlan( Designer d, string type = "べた基礎" )
 		{
+			// What opening the job sets (a static: another test's job may have left the other type).
+			Footing.FootingType = type;
 			using ( Dialogs dlg = new( Dialogs.With<frmGenerateBaseLines>( f =>
 			{
 				C<TextBox>( f, "txtXPitch" ).Text = "1820";
@@ -64,8 +66,6 @@ namespace FootingDesigner.Tests
 			Click( d, 0, 0, 3640, 0, 3640, 2730, 0, 2730, 0, 0 );
 			d.Click( "ctmSlabRectangle_Click" );
 			Click( d, 0, 0, 1820, 2730, 1820, 0, 3640, 2730 );
-			// What opening a べた基礎 job sets (a static: another test's job may have left 布基礎).
-			Footing.FootingType = "べた基礎";
 			d.Fd.Structure = "壁構造";
 			d.Fd.BuildSize = "平屋建て";
 			d.Fd.FloorHeight = new[] { 2900f };
@@ -171,6 +171,38 @@ namespace FootingDesigner.Tests
 			var sheet = OutputResult( d );
 			Assert.Equal( "frmCalculate", Assert.Single( sheet.Seen ).Split( ':' )[0] );
 			Assert.True( sheet.Pages >= sheet.Items, sheet.Pages + " pages" );
+		}
+
+		/// <summary>
+		/// The 布基礎 span path: the beam bars from LBN.tbl, then the base width and bar from the row of BASE.tbl for
+		/// this plan (h1 400 + h2 300 → 400/240/640, soil 30, λ ≤ 1.0), which 計算書 needs.
+		/// </summary>
+		[Fact]
+		public void SpanTablesDesignAStripFootingPlanAndItsSheet()
+		{
+			float soil = Footing.SoilCapacity;
+			try
+			{
+				using Designer d = new();
+				DrawPlan( d, "布基礎" );
+				d.Fd.Structure = "ｽﾊﾟﾝ表使用";
+				d.Fd.BuildSpec = "軽い・軒庇の出450cm以下";
+				d.Fd.SnowSpec = "100cm以下・耐積雪等級１";
+				Footing.SoilCapacity = 30;
+				typeof( Fd ).GetField( "m_SpanTableFolder", BindingFlags.Instance | BindingFlags.NonPublic )
+					.SetValue( d.Fd, Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "Template" ) + Path.DirectorySeparatorChar );
+				Design( d );
+				Assert.All( Footings( d ), l => Assert.Equal( ("2-D13", "450", "D10@300"), (l.Info["UpperMainBar"].ToString(), l.Info["B"].ToString(), l.Info["BaseBar"].ToString()) ) );
+
+				var sheet = OutputResult( d );
+				Assert.Equal( "frmCalculate", Assert.Single( sheet.Seen ).Split( ':' )[0] );
+				Assert.True( sheet.Pages >= sheet.Items, sheet.Pages + " pages" );
+			}
+			finally
+			{
+				Footing.SoilCapacity = soil;
+				Footing.FootingType = "べた基礎";
+			}
 		}
 
 		[Fact]

@@ -432,8 +432,8 @@ namespace FootingDesigner
                         {
                             FootingList = new List<Footing>();
                             VentHoleList = new List<VentHole>();
-                            m_Fd.Calc4GoBase(dp, FootingList, true);
                             m_Fd.Calc4GoFooting(dp, FootingList, VentHoleList, true);
+                            m_Fd.Calc4GoBase(dp, FootingList, true);
                         }
                     }
 
@@ -658,7 +658,7 @@ namespace FootingDesigner
                             FootingList = new List<Footing>();
                             VentHoleList = new List<VentHole>();
                             // In this span-table branch Calc4GoFooting runs before Calc4GoBase,
-                            // while mnuCalcFooting_Click calls them in the opposite order. Any
+                            // as mnuCalcFooting_Click does (Calc4GoFooting fills the list). Any
                             // change to this order must be checked against the resulting
                             // FootingList contents.
                             m_Fd.Calc4GoFooting(dp, FootingList, VentHoleList, false);
