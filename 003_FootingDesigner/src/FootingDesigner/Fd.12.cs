@@ -401,14 +401,10 @@ namespace FootingDesigner
         /// </summary>
         public static void ClearErrIcon(ErrorProvider err, Control ctl)
         {
-            // Only the children are cleared, depth first; ctl itself gets no SetError call.
-            // A copy of the list: under Mono, SetError adds its icon to the same collection.
-            foreach (Control child in new System.Collections.ArrayList(ctl.Controls))
-            {
-                // Mono adds an icon window to the parent even for "", and a TabControl takes only pages.
-                if (!(ctl is TabControl)) err.SetError(child, "");
-                ClearErrIcon(err, child);
-            }
+            // Both callers pass the whole form, so clearing every error of the provider clears the
+            // same icons. SetError(child, "") per control does not work under Mono: it adds an icon
+            // window to the parent being walked, even for "", and a TabControl refuses it.
+            err.Clear();
         }
         /// <summary>
         /// データグリッドのエラーアイコンを消去する。
