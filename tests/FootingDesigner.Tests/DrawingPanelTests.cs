@@ -23,6 +23,10 @@ namespace FootingDesigner.Tests
 			m_Form.Show();
 			dp.XMax = 10000;
 			dp.YMax = 8000;
+			// As frmDesigner sets the plan panel: clicks snap to a 455 mm grid.
+			dp.IsSnapFree = false;
+			dp.XPitch = 455;
+			dp.YPitch = 455;
 			dp.Zoom( Point.Empty, 0.0f, 1.2f, 0.833f );
 			Directory.CreateDirectory( m_Folder );
 		}
@@ -42,10 +46,59 @@ namespace FootingDesigner.Tests
 			dp.LinesBeforeAdd += ( s, e ) => events.Add( "before:" + dp.Lines.Count );
 			dp.LineDrawn += ( s, e ) => events.Add( "drawn:" + e.Index + ":" + dp.Lines.Count );
 			dp.Mode = ModeEnum.LinearInsertMode2;
-			dp.PointClick( new PointF( 1000, 1000 ) );
-			dp.PointClick( new PointF( 4640, 1000 ) );
+			dp.PointClick( new PointF( 910, 910 ) );
+			dp.PointClick( new PointF( 4550, 910 ) );
 			Assert.Equal( new[] { "before:0", "drawn:0:1" }, events );
 			Assert.Equal( 3640f, dp.Lines[0].GetLength(), 1 );
+		}
+
+		[Fact]
+		public void ClickBetweenGridPointsSnapsToTheGridUnlessAnObjectSnapIsNear()
+		{
+			dp.SnapPointObject = true;
+			dp.Points.Add( new PointObject( new PointF( 1000, 1000 ) ) );
+			dp.Mode = ModeEnum.LinearInsertMode2;
+			dp.PointClick( new PointF( 1816.6f, 1367.6f ) );
+			dp.PointClick( new PointF( 3633.2f, 1367.6f ) );
+			Assert.Equal( new PointF( 1820, 1365 ), dp.Lines[0].Start );
+			Assert.Equal( new PointF( 3640, 1365 ), dp.Lines[0].End );
+
+			dp.PointClick( new PointF( 1010, 990 ) );
+			dp.PointClick( new PointF( 2700, 1000 ) );
+			Assert.Equal( new PointF( 1000, 1000 ), dp.Lines[1].Start );
+		}
+
+		[Fact]
+		public void DivisionSnapsBetweenNeighbouringBaseLinesNotAlongTheWholeLine()
+		{
+			dp.BaseLines.Add( Line( 0, -1000, 0, 8000 ) );
+			dp.BaseLines.Add( Line( 1820, -1000, 1820, 8000 ) );
+			dp.BaseLines.Add( Line( 9100, -1000, 9100, 8000 ) );
+			dp.BaseLines.Add( Line( -1000, 1820, 16000, 1820 ) );
+			dp.SnapDivision = 3;
+			dp.Mode = ModeEnum.LinearInsertMode2;
+			dp.PointClick( new PointF( 600, 1825 ) );
+			dp.PointClick( new PointF( 1825, 1825 ) );
+			Assert.Equal( 606.67f, dp.Lines[0].Sx, 2 );
+			Assert.Equal( 1820f, dp.Lines[0].Sy );
+			Assert.Equal( 1820f, dp.Lines[0].Ex );
+		}
+
+		[Fact]
+		public void SubLineModePicksSubLinesOnlyFromTheBaseLines()
+		{
+			LineObject baseLine = Line( 0, 0, 0, 5000 ), subLine = Line( 1820, 0, 1820, 5000 );
+			baseLine.Layer = "BaseLine";
+			subLine.Layer = "SubLine";
+			dp.BaseLines.Add( baseLine );
+			dp.BaseLines.Add( subLine );
+			dp.BaseLines.Layer = "SubLine";
+			List<int> picked = new();
+			dp.BaseLineSelected += ( s, e ) => picked.Add( e.Index );
+			dp.Mode = ModeEnum.Erase;
+			dp.PointClick( new PointF( 10, 2000 ) );
+			dp.PointClick( new PointF( 1810, 2000 ) );
+			Assert.Equal( new[] { 1 }, picked );
 		}
 
 		[Fact]
@@ -75,8 +128,8 @@ namespace FootingDesigner.Tests
 			dp.FinishMeasuring += ( s, e ) => result = e.Result;
 			dp.Mode = ModeEnum.DistanceScalePtoP;
 			dp.PointClick( new PointF( 0, 0 ) );
-			dp.PointClick( new PointF( 3000, 4000 ) );
-			Assert.Equal( 5000f, result, 1 );
+			dp.PointClick( new PointF( 2730, 3640 ) );
+			Assert.Equal( 4550f, result, 1 );
 		}
 
 		[Fact]

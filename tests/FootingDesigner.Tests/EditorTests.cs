@@ -83,7 +83,7 @@ namespace FootingDesigner.Tests
 		{
 			using Designer d = new();
 			d.Dp.Lines.Add( new PointF( 0, 0 ), new PointF( 3640, 0 ), "", Color.Black, 1, DashStyle.Solid, "LineFooting" );
-			using Dialogs dlg = new( Dialogs.With<frmDistance>( f => { f.Y = -500; Dialogs.Press( "OK" )( f ); } ) );
+			using Dialogs dlg = new( Dialogs.With<frmDistance>( f => { f.Y = -455; Dialogs.Press( "OK" )( f ); } ) );
 			d.Get<RadioButton>( "rdoVentHole" ).Checked = true;
 			d.Click( "btnAdd_Click", "btnAdd" );
 			Form vh = d.Get<Form>( "m_FormVentHole" );

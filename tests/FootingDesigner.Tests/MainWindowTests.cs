@@ -269,11 +269,11 @@ namespace FootingDesigner.Tests
 			Clicks( d, 0, 2000, 1000, 0 );
 			Assert.Equal( "2線間角度 = 90°", tip.GetToolTip( d.Dp ) );
 			d.Click( "mnuDistanceFromPtoP_Click", "mnuDistanceFromPtoP" );
-			Clicks( d, 0, 0, 3000, 4000 );
-			Assert.Equal( "2点間距離 = 5000 mm", tip.GetToolTip( d.Dp ) );
+			Clicks( d, 10, -10, 2720, 3650 );
+			Assert.Equal( "2点間距離 = 4550 mm", tip.GetToolTip( d.Dp ) );
 			d.Click( "mnuArea_Click", "mnuArea" );
-			Clicks( d, 0, 0, 2000, 0, 2000, 3000, 0, 3000, 0, 0 );
-			Assert.Equal( "面積 = 6 m2", tip.GetToolTip( d.Dp ) );
+			Clicks( d, 0, 0, 1820, 0, 1820, 2730, 0, 2730, 0, 0 );
+			Assert.Equal( "面積 = 4.969 m2", tip.GetToolTip( d.Dp ) );
 		}
 	}
 }

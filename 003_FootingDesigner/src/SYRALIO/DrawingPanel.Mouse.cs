@@ -400,18 +400,18 @@ namespace SYRALIO
 		#region スナップ、選択
 
 		/// <summary>
-		/// 線(基準線を含む)を等分した点にスナップする分割数(1なら分割点にはスナップしない)
+		/// 基準線どうしの隣り合う交点の間を等分した点にスナップする分割数(1なら交点、分割点にはスナップしない)
 		/// </summary>
 		public int SnapDivision { get; set; } = 1;
 
 		/// <summary>
 		/// SnapLineEnd, SnapPointObject, SnapDivision が有効なら、近くの線の端点、点オブジェクトの座標、
-		/// 線の分割点を返す
+		/// 基準線の交点と分割点を返す。なければ IsSnapFree でない限り一番近いグリッド点
 		/// </summary>
 		private PointF Snap(PointF p)
 		{
 			float best = PickPixels / ViewScale;
-			PointF result = p;
+			PointF result = IsSnapFree ? p : new PointF((float)Math.Round(p.X / XPitch) * XPitch, (float)Math.Round(p.Y / YPitch) * YPitch);
 			foreach (Lines lines in new Lines[] { m_Lines, m_BaseLines })
 				foreach (LineObject l in lines)
 				{
@@ -421,8 +421,21 @@ namespace SYRALIO
 						SnapTo(p, l.Start, ref best, ref result);
 						SnapTo(p, l.End, ref best, ref result);
 					}
-					for (int k = 1; k < SnapDivision; k++)
-						SnapTo(p, new PointF(l.Sx + (l.Ex - l.Sx) * k / SnapDivision, l.Sy + (l.Ey - l.Sy) * k / SnapDivision), ref best, ref result);
+					if (lines != m_BaseLines || SnapDivision < 2) continue;
+					// 基準線上の交点を始点から順に並べ、交点と隣り合う交点の間の分割点
+					List<PointF> cs = new List<PointF>();
+					foreach (LineObject m in lines)
+					{
+						PointF c = m == l || !lines.IsVisible(m) ? new PointF(float.NaN, float.NaN) : l.GetCrossPoint(m);
+						if (!float.IsNaN(c.X)) cs.Add(c);
+					}
+					cs.Sort((a, b) => GetDistanceFromPtoP(l.Start, a).CompareTo(GetDistanceFromPtoP(l.Start, b)));
+					for (int j = 0; j < cs.Count; j++)
+					{
+						SnapTo(p, cs[j], ref best, ref result);
+						for (int k = 1; j > 0 && k < SnapDivision; k++)
+							SnapTo(p, new PointF(cs[j - 1].X + (cs[j].X - cs[j - 1].X) * k / SnapDivision, cs[j - 1].Y + (cs[j].Y - cs[j - 1].Y) * k / SnapDivision), ref best, ref result);
+					}
 				}
 			if (SnapPointObject)
 			{
@@ -507,7 +520,7 @@ namespace SYRALIO
 		}
 
 		/// <summary>
-		/// 一番近い線(選択距離以内)。enabledOnly が false なら表示中の線すべて
+		/// 一番近い線(選択距離以内)。基準線は現在のレイヤの線のみ。enabledOnly が false なら表示中の線すべて
 		/// </summary>
 		private int PickLine(Lines lines, PointF p, bool enabledOnly)
 		{
@@ -516,7 +529,7 @@ namespace SYRALIO
 			for (int i = 0; i < lines.Count; i++)
 			{
 				LineObject l = lines[i];
-				if (enabledOnly ? !lines.IsEnabled(l) : !lines.IsVisible(l)) continue;
+				if (enabledOnly ? !lines.IsEnabled(l) || lines == m_BaseLines && l.Layer != lines.Layer : !lines.IsVisible(l)) continue;
 				float d = Math.Max(0f, GetDistanceFromPtoL(p, l) - l.Thickness / 2f);
 				if (d <= best)
 				{
