@@ -101,6 +101,23 @@ namespace FootingDesigner.Tests
 		}
 
 		[Fact]
+		public void SlabBlockEdgesSharedWithANeighbourAreFixedOnTheirOwnSide()
+		{
+			using Designer d = new();
+			PolygonObject Block( float x, float width, LayerEnum layer ) => new( new System.Drawing.PointF[] { new( x, 0 ), new( x + width, 0 ), new( x + width, 2730 ), new( x, 2730 ) },
+				layer.ToString() + x, System.Drawing.Color.Black, 1, System.Drawing.Drawing2D.DashStyle.Solid, layer.ToString() );
+			PolygonObject west = Block( 0, 3640, LayerEnum.SlabBlock ), east = Block( 3640, 3640, LayerEnum.SlabBlock );
+			d.Dp.Polygons.Add( west );
+			d.Dp.Polygons.Add( east );
+			Slab slab = new( d.Fd, d.Dp, Block( 0, 7280, LayerEnum.SlabArea ) );
+			SlabBlock w = new( d.Dp, slab, west ), e = new( d.Dp, slab, east );
+			Assert.Equal( "下端:ピン／上端:ピン／左端:ピン／右端:固定", w.OuterString );
+			Assert.Equal( "下端:ピン／上端:ピン／左端:固定／右端:ピン", e.OuterString );
+			// Mirror images: one end of the long (x) span fixed.
+			Assert.Equal( ( SlabOuterEnum.Long1Fixed, SlabOuterEnum.Long1Fixed ), ( w.Outer, e.Outer ) );
+		}
+
+		[Fact]
 		public void OverloadedSlabAndSpanComeBackNg()
 		{
 			using Designer d = new();

@@ -60,6 +60,39 @@ namespace FootingDesigner.Tests
 		}
 
 		[Fact]
+		public void WallByStartAndLengthOnTheFootingTabIsAFirstFloorWall()
+		{
+			using Designer d = new();
+			using Dialogs dlg = new( Dialogs.With<frmDistance>( f => { f.X = 3640; f.Y = 0; Dialogs.Press( "OK" )( f ); } ) );
+			Assert.Equal( 0, d.Get<TabControl>( "tab" ).SelectedIndex );
+			d.Click( "ctmWall_Click" );
+			d.Click( "btnAdd_Click", "btnAdd" );
+			d.Click( "ctmStartAndLength_Click" );
+			Clicks( d, 0, 0 );
+			LineObject l = Assert.Single( d.Dp.Lines );
+			Assert.Equal( ( "Wall1", "W1-0,0|3640,0" ), ( l.Layer, l.Name ) );
+		}
+
+		[Fact]
+		public void FootingMovedOrCopiedByDistanceIsNamedByItsNewPlace()
+		{
+			using Designer d = new();
+			Action<Form> up910 = Dialogs.With<frmDistance>( f => { f.X = 0; f.Y = 910; Dialogs.Press( "OK" )( f ); } );
+			using Dialogs dlg = new( up910, up910 );
+			d.Get<RadioButton>( "rdoLineFooting" ).Checked = true;
+			d.Click( "btnAdd_Click", "btnAdd" );
+			d.Click( "ctmStartAndEnd_Click" );
+			Clicks( d, 0, 0, 3640, 0 );
+			d.Click( "ctmNMove_Click" );
+			Clicks( d, 1820, 0 );
+			Assert.Equal( "C-0,910|3640,910", Assert.Single( d.Dp.Lines ).Name );
+			d.Click( "ctmNCopy_Click" );
+			Clicks( d, 1820, 910 );
+			Assert.Equal( new[] { "C-0,910|3640,910", "C-0,1820|3640,1820" }, d.Dp.Lines.Select( l => l.Name ) );
+			Assert.Equal( 2, dlg.Seen.Count );
+		}
+
+		[Fact]
 		public void AddColumnWritesAxialForces()
 		{
 			using Designer d = new();

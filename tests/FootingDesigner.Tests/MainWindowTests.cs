@@ -95,6 +95,57 @@ namespace FootingDesigner.Tests
 		}
 
 		[Fact]
+		public void PlanGivenAtStartOpensUnchanged()
+		{
+			string file = Temp( "start.ftd" );
+			using ( Designer first = new() ) { DrawPlan( first.Dp ); first.Call( "SaveData", file ); }
+			using Designer d = new( file );
+			Assert.Equal( "FG1", Assert.Single( d.Dp.Lines ).Info["Code"] );
+			Assert.EndsWith( "：start", d.Form.Text );
+			Assert.False( d.Dp.Changed );
+		}
+
+		[Fact]
+		public void AfterNewAPlanWithoutJobInfoOpensAsAtStart()
+		{
+			using Designer d = new();
+			string bare = Temp( "bare.ftd" ), withInfo = Temp( "info.ftd" );
+			d.Dp.Lines.Add( new LineObject( new PointF( 0, 0 ), new PointF( 3640, 0 ), "F-0,0|3640,0", Fd.ColorLineFooting, Fd.WidthLineFooting, Fd.StyleLineFooting, "LineFooting" ) );
+			d.Call( "SaveData", bare );
+			DrawPlan( d.Dp );
+			d.Call( "SaveData", withInfo );
+			// A one-storey job, then 新規: no storeys and no storey forces, as at start.
+			using ( new Dialogs( FileName( withInfo ) ) ) d.Click( "mnuOpen_Click", "mnuOpen" );
+			d.Click( "mnuNew_Click", "mnuNew" );
+			using ( Dialogs dlg = new( FileName( bare ) ) ) { d.Click( "mnuOpen_Click", "mnuOpen" ); Assert.Single( dlg.Seen ); }
+			Assert.EndsWith( "：bare", d.Form.Text );
+			Assert.Equal( bare, d.Fd.RecentFiles.Last() );
+			Assert.Equal( 0, d.Fd.QuakeTable.Rows.Count );
+		}
+
+		[Fact]
+		public void CancelledQuitKeepsTheUndoHistoryAndTheSettingsFile()
+		{
+			using Designer d = new();
+			using Dialogs dlg = new( Dialogs.Press( "Cancel" ) );
+			d.Get<RadioButton>( "rdoLineFooting" ).Checked = true;
+			d.Click( "btnAdd_Click", "btnAdd" );
+			d.Click( "ctmStartAndEnd_Click" );
+			Clicks( d, 0, 0, 3640, 0 );
+			Assert.Single( d.Dp.Lines );
+			string config = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), "FootingDesigner", "Config.xml" );
+			DateTime written = new( 2000, 1, 1 );
+			File.SetLastWriteTime( config, written );
+			d.Form.Close();
+			Assert.True( d.Form.Visible );
+			Assert.Equal( written, File.GetLastWriteTime( config ) );
+			d.Click( "mnuUndo_Click", "mnuUndo" );
+			Assert.Empty( d.Dp.Lines );
+			// Only the quit question was asked: the undo raised no error.
+			Assert.Single( dlg.Seen );
+		}
+
+		[Fact]
 		public void NewAsksBeforeClearingThePlan()
 		{
 			using Designer d = new();
@@ -133,6 +184,9 @@ namespace FootingDesigner.Tests
 		public void RecentFilesMenuOpensTheChosenPlanAndReportsAMissingOne()
 		{
 			using Designer d = new();
+			// An item shows only for an entry the list has (none at a first start).
+			Assert.Equal( d.Fd.RecentFiles.Count > 0, d.Get<ToolStripSeparator>( "mnuSep1" ).Available );
+			Assert.Equal( Enumerable.Range( 0, 3 ).Select( i => d.Fd.RecentFiles.Count > i ), Enumerable.Range( 0, 3 ).Select( i => d.Get<ToolStripMenuItem>( "mnuRecentFile" + i ).Available ) );
 			string older = Temp( "older.ftd" ), newer = Temp( "newer.ftd" ), gone = Temp( "gone.ftd" );
 			DrawPlan( d.Dp );
 			d.Call( "SaveData", older );
@@ -217,6 +271,22 @@ namespace FootingDesigner.Tests
 			d.Click( "mnuShowAll_Click", "mnuShowAll" );
 			Assert.True( d.Dp.Polygons.IsVisible( d.Dp.Polygons[0] ) );
 			Assert.True( d.Dp.BaseLines.IsVisible( d.Dp.BaseLines[0] ) );
+		}
+
+		[Fact]
+		public void ViewMenuShowsCodesAndAxialForcesAsTheCodeMenuDoes()
+		{
+			using Designer d = new();
+			DrawPlan( d.Dp );
+			string[] Labels() => d.Dp.Strings.Select( s => s.Text ).ToArray();
+			d.Get<ToolStripMenuItem>( "mnuShowCode" ).PerformClick();
+			Assert.Equal( new[] { "FG1" }, Labels() );
+			Assert.True( d.Get<CheckBox>( "chkCode" ).Checked );
+			d.Get<ToolStripMenuItem>( "mnuShowNL" ).PerformClick();
+			Assert.Equal( new[] { "8.0" }, Labels() );
+			// Short term: columns are labelled for long term only.
+			d.Get<ToolStripMenuItem>( "mnuShowNS" ).PerformClick();
+			Assert.Empty( Labels() );
 		}
 
 		[Fact]

@@ -19,7 +19,8 @@ namespace FootingDesigner.Tests
 		public readonly Fd Fd;
 		public readonly frmDesigner Form;
 
-		public Designer()
+		/// <param name="file">the plan given on the command line, if any</param>
+		public Designer( string file = "" )
 		{
 			System.Text.Encoding.RegisterProvider( System.Text.CodePagesEncodingProvider.Instance );
 			// What Program.Main sets once the key has been checked.
@@ -29,6 +30,7 @@ namespace FootingDesigner.Tests
 			// A first start asks for the company data; the tests start with it entered.
 			Fd.ReadConfig();
 			if ( Fd.MyName == string.Empty ) { Fd.MyName = "テスト工務店"; Fd.WriteConfig(); }
+			Fd.FdFileName = file;
 			Form = new frmDesigner( Fd );
 			Form.Show();
 			Application.DoEvents();

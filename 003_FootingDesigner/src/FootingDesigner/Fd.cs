@@ -465,12 +465,12 @@ namespace FootingDesigner
 			set
 			{
 				m_BuildSize = value;
-				// Any BuildSize other than the three listed strings, including an empty one, sets
-				// the story count to 4.
+				// An empty BuildSize (a new job) has no storeys, as at start; any other than the
+				// three listed strings sets the story count to 4.
 				if (m_BuildSize == "平屋建て") m_NofStories = 1;
 				else if (m_BuildSize == "２階建て") m_NofStories = 2;
 				else if (m_BuildSize == "３階建て") m_NofStories = 3;
-				else m_NofStories = 4;
+				else m_NofStories = m_BuildSize == string.Empty ? 0 : 4;
 			}
 		}
 		/// <summary>

@@ -129,8 +129,8 @@ namespace FootingDesigner
 
         /// <summary>
         /// The most recent file is the last list entry, so menu item 0 shows the last entry, item 1
-        /// the one before it, and so on, up to three items. This method only makes items visible;
-        /// it never hides one when the list gets shorter.
+        /// the one before it, and so on, up to three items. The items and their separator start
+        /// hidden; this method only makes items visible, as the list never gets shorter.
         /// </summary>
         private void UpdateRecentFileMenu()
         {

@@ -78,8 +78,8 @@ namespace FootingDesigner
             // whole length.
             m_Fixed = GetSlabFixed(dp);
             StringBuilder builder = new StringBuilder();
-            // The edge text reads m_Fixed positions 0 to 3 with the labels shown here. The flags
-            // are whatever GetSlabFixed put at those positions.
+            // The edge text reads m_Fixed positions 0 to 3 as bottom, top, left, right, the order
+            // GetSlabFixed fills them in.
             if (!m_IsXCanti && !m_IsYCanti)
             {
                 if (m_Fixed[0]) builder.Append("下端:固定／");
@@ -1264,8 +1264,9 @@ namespace FootingDesigner
         /// <param name="dp">対象となるドローイングパネル</param>
         private bool[] GetSlabFixed(DrawingPanel dp)
         {
-            // The result positions are filled as left, bottom, right, top. A value of true means
-            // that edge is fully shared with other slab blocks.
+            // The result positions are filled as bottom, top, left, right, as the edge text and
+            // GetSlabOuter read them. A value of true means that edge is fully shared with other
+            // slab blocks.
             bool[] result = new bool[4];
             // Each side starts at float.MinValue, so any real length wins the first comparison.
             // The index stays −1 only if no side lies at that location.
@@ -1416,10 +1417,10 @@ namespace FootingDesigner
             }
             // An edge with no uncovered piece left counts as fixed. Any leftover gap, however
             // small, makes the edge a pin.
-            result[0] = left.Count == 0;
-            result[1] = bottom.Count == 0;
-            result[2] = right.Count == 0;
-            result[3] = top.Count == 0;
+            result[0] = bottom.Count == 0;
+            result[1] = top.Count == 0;
+            result[2] = left.Count == 0;
+            result[3] = right.Count == 0;
             return result;
         }
 

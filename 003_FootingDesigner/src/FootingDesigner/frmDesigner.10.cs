@@ -370,6 +370,11 @@ namespace FootingDesigner
             ctmShowNL.Click += ctmShowAxForce_Click;
             ctmShowNS.Click += ctmShowAxForce_Click;
             ctmHideCode.Click += ctmHideCode_Click;
+            // The View menu's 符号, 長期軸力 and 短期軸力 click their twins above, so the handlers
+            // see the senders they tell apart.
+            mnuShowCode.Click += (s, e) => ctmShowCode.PerformClick();
+            mnuShowNL.Click += (s, e) => ctmShowNL.PerformClick();
+            mnuShowNS.Click += (s, e) => ctmShowNS.PerformClick();
 
             /* 床版コンテキストメニュー */
             ctmSlabArea.Click += ctmSlabArea_Click;

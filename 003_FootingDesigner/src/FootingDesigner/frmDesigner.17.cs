@@ -375,23 +375,27 @@ namespace FootingDesigner
             // mnuSep1
             // 
             mnuSep1.Name = "mnuSep1";
+            mnuSep1.Visible = false;
             mnuSep1.Size = new System.Drawing.Size(174, 6);
             // 
             // mnuRecentFile0
             // 
             mnuRecentFile0.Name = "mnuRecentFile0";
+            mnuRecentFile0.Visible = false;
             mnuRecentFile0.Size = new System.Drawing.Size(177, 22);
             mnuRecentFile0.Text = "最近使用したﾌｧｲﾙ0";
             // 
             // mnuRecentFile1
             // 
             mnuRecentFile1.Name = "mnuRecentFile1";
+            mnuRecentFile1.Visible = false;
             mnuRecentFile1.Size = new System.Drawing.Size(177, 22);
             mnuRecentFile1.Text = "最近使用したﾌｧｲﾙ1";
             // 
             // mnuRecentFile2
             // 
             mnuRecentFile2.Name = "mnuRecentFile2";
+            mnuRecentFile2.Visible = false;
             mnuRecentFile2.Size = new System.Drawing.Size(177, 22);
             mnuRecentFile2.Text = "最近使用したﾌｧｲﾙ2";
             // 

@@ -270,17 +270,12 @@ namespace FootingDesigner
 			foreach (LayerEnum layer in layers)
 			{
 				string name = layer.ToString();
-				// Walls drawn on the first tab get the layer "Wall0" (frmDesigner.7.cs).
-				string[] names = layer == LayerEnum.Wall ? new[] { name, "Wall0" } : new[] { name };
-				foreach (string n in names)
-				{
-					dp.BaseLines.HideLayer(n, visible);
-					dp.Lines.HideLayer(n, visible);
-					dp.Points.HideLayer(n, visible);
-					dp.Polygons.HideLayer(n, visible);
-					dp.Rectangles.HideLayer(n, visible);
-					dp.Strings.HideLayer(n, visible);
-				}
+				dp.BaseLines.HideLayer(name, visible);
+				dp.Lines.HideLayer(name, visible);
+				dp.Points.HideLayer(name, visible);
+				dp.Polygons.HideLayer(name, visible);
+				dp.Rectangles.HideLayer(name, visible);
+				dp.Strings.HideLayer(name, visible);
 			}
 		}
 

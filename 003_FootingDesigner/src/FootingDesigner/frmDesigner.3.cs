@@ -84,7 +84,9 @@ namespace FootingDesigner
         this.m_Fd.Memo = string.Empty;
         this.m_Fd.Construction = string.Empty;
         this.m_Fd.Structure = string.Empty;
+        // No storeys and no storey forces, as at start (Fd.BuildSize).
         this.m_Fd.BuildSize = string.Empty;
+        this.m_Fd.QuakeX = this.m_Fd.QuakeY = this.m_Fd.WindX = this.m_Fd.WindY = null;
         // A new job starts with fixed site defaults: region, fire rating, quake zone coefficient
         // 1, roughness and wind speed 46.
         this.m_Fd.BuildRegion = "一般地域";

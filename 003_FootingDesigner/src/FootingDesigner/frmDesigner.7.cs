@@ -492,9 +492,6 @@ namespace FootingDesigner
                         m_Urm.PushUndo(ur, null);
                         dp.Lines.Add(lobj);
                         dp.SelectedLines.Add(lobj);
-                        // The selected tab index names the wall layer. With the third tab selected
-                        // (index 2), the layer becomes "Wall2".
-                        int j = tab.SelectedIndex;
                         switch (m_Mode)
                         {
                             case SelectedModeEnum.Wall:
@@ -510,7 +507,7 @@ namespace FootingDesigner
                                             m_Urm.PopUndo();
                                             return;
                                         }
-                                        lobj.Layer = "Wall" + j.ToString();
+                                        lobj.Layer = LayerEnum.Wall1.ToString();
                                         lobj.Name = Fd.GetLineName(lobj);
                                         m_FormWall.Line = lobj;
                                         lobj = m_FormWall.Object;
@@ -534,7 +531,7 @@ namespace FootingDesigner
                                             m_Urm.PopUndo();
                                             return;
                                         }
-                                        lobj.Layer = "Wall" + j.ToString();
+                                        lobj.Layer = LayerEnum.Wall1.ToString();
                                         lobj.Name = Fd.GetLineName(lobj);
                                         m_FormWall4Go.Line = lobj;
                                         lobj = m_FormWall4Go.Object;
@@ -735,6 +732,7 @@ namespace FootingDesigner
                             UndoRedo ur = new UndoRedo(dp.Name, "FileName");
                             m_Urm.PushUndo(ur, dp);
                             dp.Lines.Move(e.Index, x, y);
+                            dp_LineMoved(dp, new ObjectMovedEventArgs(e.Index));
                             m_PrevX = x;
                             m_PrevY = y;
                             if (m_Urm.AfterUndo)
@@ -771,6 +769,7 @@ namespace FootingDesigner
                             // The copy is offset by the entered distance, and that distance
                             // becomes the next default.
                             dp.Lines.Copy(lobj, x, y);
+                            dp_LineCopied(dp, new ObjectCopiedEventArgs(dp.Lines.Count - 1));
                             m_PrevX = x;
                             m_PrevY = y;
                             if (m_Urm.AfterUndo)

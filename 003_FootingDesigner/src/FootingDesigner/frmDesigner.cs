@@ -415,6 +415,8 @@ namespace FootingDesigner
                     LoadData(m_Fd.FdFileName);
                     m_Fd.AddQuake();
                     m_Fd.AddWind();
+                    // Unchanged, as after 開く.
+                    dp.Changed = false;
                     Text = Application.ProductName + "：" + Fd.GetFileNameWithoutExt(m_Fd.FdFileName);
                 }
                 else if (File.Exists(m_Fd.SyralioFileName))
@@ -530,13 +532,15 @@ namespace FootingDesigner
             }
             finally
             {
-                //ﾌｧｲﾙの削除
-                m_Fd.DeleteUndoRedoFiles();
-
-                if (!Fd.IsFraud)
+                // Only when the window really closes: a cancelled quit leaves the undo/redo files
+                // and Config.xml as they are.
+                if (!e.Cancel)
                 {
+                    //ﾌｧｲﾙの削除
+                    m_Fd.DeleteUndoRedoFiles();
+
                     //ｺﾝﾌｨｸﾞﾌｧｲﾙの書込
-                    m_Fd.WriteConfig();
+                    if (!Fd.IsFraud) m_Fd.WriteConfig();
                 }
             }
         }
