@@ -250,10 +250,28 @@ namespace FootingDesigner.Tests
 			d.Click( "mnuDisplayAll_Click", "mnuDisplayAll" );
 			Key( d, Keys.PageUp );
 			Assert.Equal( 1.2f, d.Dp.ZoomingRatio, 3 );
-			// F1 is the operation manual's shortcut; the manual is not shipped, so the menu says so.
+			// F1 is the operation manual's shortcut; the test host's folder has no manual, so the menu says so.
 			List<string> said = new();
 			using ( new Dialogs( Note( said ) ) ) Assert.True( Key( d, Keys.F1 ) );
 			Assert.Contains( "マニュアル.pdf", Assert.Single( said ) );
+		}
+
+		[Fact]
+		public void VersionDialogShowsTheCurrentVersion()
+		{
+			using Designer d = new();
+			using Dialogs dlg = new();
+			d.Click( "mnuVersion_Click", "mnuVersion" );
+			Assert.Contains( "ﾊﾞｰｼﾞｮﾝ 4.2.0.0 ", Assert.Single( dlg.Seen ) );
+		}
+
+		[Fact]
+		public void ManualsTheHelpMenuOpensShipBesideTheExecutable()
+		{
+			// The tests' folder holds FootingDesigner.exe and the files its project copies beside it.
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			foreach ( string pdf in new[] { "マニュアル.pdf", "技術資料.pdf" } )
+				Assert.StartsWith( "%PDF-", File.ReadAllText( Path.Combine( dir, pdf ) ) );
 		}
 
 		[Fact]

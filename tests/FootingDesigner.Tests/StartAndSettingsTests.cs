@@ -159,6 +159,24 @@ namespace FootingDesigner.Tests
 		}
 
 		[Fact]
+		public void LoadDialogGridsOnTabsNotYetShownGetTheirHeadersHiddenOrderAndReadOnlyItems()
+		{
+			using Designer d = new();
+			using frmLoad f = new( d.Fd, "" );
+			f.Show();
+			TabControl tab = FormControls.Get<TabControl>( f, "tab" );
+			List<string> shown = new();
+			foreach ( TabPage page in tab.TabPages )
+			{
+				tab.SelectedTab = page;
+				Application.DoEvents();
+				DataGridView g = page.Controls.OfType<DataGridView>().Single();
+				shown.Add( string.Join( ",", g.Columns.Cast<DataGridViewColumn>().Where( c => c.Visible ).Select( c => c.HeaderText + ( c.ReadOnly ? "*" : "" ) ) ) );
+			}
+			Assert.Equal( new[] { "種類,名称,内訳（名称: 項目 値 + … = 合計）", "種類,名称,用途,床用(N/m2),架構用(N/m2),地震用(N/m2)", "項目*,値" }, shown );
+		}
+
+		[Fact]
 		public void LoadTablesSetInFrmLoadAreSavedWithTheJobAndReadBack()
 		{
 			string file = Path.Combine( Path.GetTempPath(), "StartAndSettingsTests.ftd" );

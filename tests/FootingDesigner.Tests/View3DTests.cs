@@ -78,6 +78,34 @@ namespace FootingDesigner.Tests
 		}
 
 		[Fact]
+		public void SlabBarsOfASlabAreaAddedInTheEditorLieBetweenTheSlabFaces()
+		{
+			using Designer d = new();
+			using Dialogs dlg = new();
+			void Click( params float[] xy )
+			{
+				for ( int i = 0; i < xy.Length; i += 2 ) d.Dp.PointClick( new PointF( xy[i], xy[i + 1] ) );
+				Application.DoEvents();
+			}
+			d.Click( "ctmSlabArea_Click" );
+			d.Click( "btnAdd_Click", "btnAdd" );
+			foreach ( TextBox t in Dialogs.All( d.Get<Form>( "m_FormSlabArea" ) ).OfType<TextBox>() )
+				if ( t.Name == "txtThickness" ) t.Text = "180";
+				else if ( t.Name == "txtHBar" || t.Name == "txtVBar" ) t.Text = "D13@200";
+			Click( 0, 0, 3640, 0, 3640, 2730, 0, 2730, 0, 0 );
+			d.Click( "ctmSlabRectangle_Click" );
+			Click( 0, 0, 3640, 2730 );
+			using frm3D f = Open3D( d );
+
+			float[] faces = Coordinates( Assert.Single( Field<List<BufferGLX>>( f, "m_SlabSurface" ) ).Number, 2 );
+			Assert.Equal( 180f, faces.Max() - faces.Min() );
+			List<BufferGLX> bars = Field<List<BufferGLX>>( f, "m_SlabBar" );
+			Assert.NotEmpty( bars );
+			Assert.All( bars.SelectMany( b => Coordinates( b.Number, 2 ) ), z => Assert.InRange( z, faces.Min() + 1f, faces.Max() - 1f ) );
+			Assert.Empty( dlg.Seen );
+		}
+
+		[Fact]
 		public void ViewOpensAtHomePoseWheelZoomStopsAtItsLimitsAndHomeKeyReturns()
 		{
 			using Designer d = new();

@@ -103,8 +103,8 @@ namespace FootingDesigner
                 ShowTables(File.Exists(m_FileName) ? ReadLoadFile(m_FileName) : null, true);
                 SetGrid(dgvDead, m_DeadLoadTable, new string[] { "種類", "名称", "内訳（名称: 項目 値 + … = 合計）" }, new int[] { 80, 120, 420 });
                 SetGrid(dgvLive, m_LiveLoadTable, new string[] { "種類", "名称", "用途", "床用(N/m2)", "架構用(N/m2)", "地震用(N/m2)" }, new int[] { 80, 120, 160, 80, 80, 80 });
+                dgvSnow.DataBindingComplete += (s, ev) => dgvSnow.Columns["F_Item"].ReadOnly = true;
                 SetGrid(dgvSnow, m_SnowLoadTable, new string[] { "項目", "値" }, new int[] { 200, 100 });
-                dgvSnow.Columns["F_Item"].ReadOnly = true;
                 dgvSnow.AllowUserToAddRows = false;
                 dgvSnow.AllowUserToDeleteRows = false;
             }
@@ -116,17 +116,21 @@ namespace FootingDesigner
 
         private static void SetGrid(DataGridView dgv, DataTable dt, string[] headers, int[] widths)
         {
-            dgv.DataSource = dt;
-            for (int i = 0; i < dgv.Columns.Count; i++)
+            // 列はﾀﾌﾞを初めて表示した時に作り直されるので、結合が済む度に設定する
+            dgv.DataBindingComplete += (s, e) =>
             {
-                dgv.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
-                if (i < headers.Length)
+                for (int i = 0; i < dgv.Columns.Count; i++)
                 {
-                    dgv.Columns[i].HeaderText = headers[i];
-                    dgv.Columns[i].Width = widths[i];
+                    dgv.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    if (i < headers.Length)
+                    {
+                        dgv.Columns[i].HeaderText = headers[i];
+                        dgv.Columns[i].Width = widths[i];
+                    }
+                    else dgv.Columns[i].Visible = false;
                 }
-                else dgv.Columns[i].Visible = false;
-            }
+            };
+            dgv.DataSource = dt;
         }
 
         /// <summary>選択行の種類に合う選択肢（LoadItem.xml）</summary>

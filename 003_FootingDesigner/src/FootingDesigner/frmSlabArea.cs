@@ -184,6 +184,13 @@ namespace FootingDesigner
                 if (this.m_Flags[i].Checked) po.Info.Set(FlagKeys[i], true);
                 else po.Info.Remove(FlagKeys[i]);
             }
+            // 3D 表示はｽﾗﾌﾞ天端と筋芯を Info から読む（筋芯は Info に無ければ共有設定の値）
+            Slab slab = new Slab(this.m_Fd, this.m_Dp, po);
+            po.Info.Set("Level", Slab.StandardLevel.ToString());
+            po.Info.Set("cl1", slab.cl1.ToString());
+            po.Info.Set("cu1", slab.cu1.ToString());
+            po.Info.Set("cl2", slab.cl2.ToString());
+            po.Info.Set("cu2", slab.cu2.ToString());
         }
 
         /// <summary>

@@ -1,0 +1,3 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion("4.2.0.0")]
