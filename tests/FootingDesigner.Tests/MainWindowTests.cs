@@ -332,7 +332,7 @@ namespace FootingDesigner.Tests
 			using Designer d = new();
 			using Dialogs dlg = new();
 			d.Click( "mnuVersion_Click", "mnuVersion" );
-			Assert.Contains( "ﾊﾞｰｼﾞｮﾝ 4.2.0.0 ", Assert.Single( dlg.Seen ) );
+			Assert.Contains( "ﾊﾞｰｼﾞｮﾝ 4.2 ", Assert.Single( dlg.Seen ) );
 		}
 
 		[Fact]

@@ -16,7 +16,7 @@ namespace FootingDesigner
             this.Text = Application.ProductName + "：ﾊﾞｰｼﾞｮﾝ情報";
             Assembly assembly = Assembly.GetExecutingAssembly();
             lblProduct.Text = Application.ProductName + "  (" + Fd.Edition + ")";
-            lblVersion.Text = "ﾊﾞｰｼﾞｮﾝ " + assembly.GetName().Version.ToString()
+            lblVersion.Text = "ﾊﾞｰｼﾞｮﾝ " + assembly.GetName().Version.ToString(2)
                 + "  (" + File.GetLastWriteTime(assembly.Location).ToString("yyyy/MM/dd") + ")";
             lblExpiration.Text = "有効期限 " + Fd.ExpirationDate.ToString("yyyy/MM/dd");
         }

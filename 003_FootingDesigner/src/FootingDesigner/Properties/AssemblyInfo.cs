@@ -1,3 +1,3 @@
 using System.Reflection;
 
-[assembly: AssemblyVersion("4.2.0.0")]
+[assembly: AssemblyVersion("4.2")]
