@@ -426,7 +426,8 @@ namespace SYRALIO
 					List<PointF> cs = new List<PointF>();
 					foreach (LineObject m in lines)
 					{
-						PointF c = m == l || !lines.IsVisible(m) ? new PointF(float.NaN, float.NaN) : l.GetCrossPoint(m);
+						if (m == l || !lines.IsVisible(m)) continue;
+						PointF c = l.GetCrossPoint(m);
 						if (!float.IsNaN(c.X)) cs.Add(c);
 					}
 					cs.Sort((a, b) => GetDistanceFromPtoP(l.Start, a).CompareTo(GetDistanceFromPtoP(l.Start, b)));
