@@ -245,8 +245,8 @@ namespace SYRALIO
 		}
 		/// <summary>
 		/// Same as the constructor with an offset argument, but the offset comes from
-		/// dxf.DimensionOffset. Here Left and Right always use the perpendicular shift formulas,
-		/// even when there is no slant.
+		/// dxf.DimensionOffset. As there, Left and Right move only along X when there is no
+		/// slant.
 		/// </summary>
 		public DxfDimension(Dxf dxf, DimensionSideEnum side, float extRatio, string layer, PointF point1, PointF point2, string text, string textStyle, float textHeight, DimensionTextLocationEnum textLocation, bool useText)
 		{
@@ -350,11 +350,21 @@ namespace SYRALIO
 					else m_Texts.Add(layer, text, textHeight, pText, textStyle, (float)thedaAngle);
 					break;
 				case DimensionSideEnum.Left:
-					// Left takes the same formulas as Above, and Right the same as Below.
-					pLine1=new PointF(point1.X-offsetX1, point1.Y+offsetX2);
-					pLine2=new PointF(point2.X-offsetX1, point2.Y+offsetX2);
-					pLine3=new PointF(point1.X-offsetY1, point1.Y+offsetY2);
-					pLine4=new PointF(point2.X-offsetY1, point2.Y+offsetY2);
+					// With a slant, Left takes the same formulas as Above, and Right the same as Below.
+					if(!isHavingAngle)
+					{
+						pLine1=new PointF(point1.X-offset-extLength, point1.Y);
+						pLine2=new PointF(point2.X-offset-extLength, point2.Y);
+						pLine3=new PointF(point1.X-offset, point1.Y);
+						pLine4=new PointF(point2.X-offset, point2.Y);
+					}
+					else
+					{
+						pLine1=new PointF(point1.X-offsetX1, point1.Y+offsetX2);
+						pLine2=new PointF(point2.X-offsetX1, point2.Y+offsetX2);
+						pLine3=new PointF(point1.X-offsetY1, point1.Y+offsetY2);
+						pLine4=new PointF(point2.X-offsetY1, point2.Y+offsetY2);
+					}
 					pText=GetTextLocation(side, textLocation, pLine1, pLine2, textHeight*dxf.Scale, textLength, textDistance, true);
 					pText2=GetTextLocation(side, textLocation, pLine1, pLine2, textHeight*dxf.Scale, textLength, textDistance, false);
 					m_Lines.Add(layer, pLine1, pLine2);
@@ -366,10 +376,20 @@ namespace SYRALIO
 					else m_Texts.Add(layer, text, textHeight, pText, textStyle, (float)thedaAngle);
 					break;
 				default:	//Right
-					pLine1=new PointF(point1.X+offsetX1, point1.Y-offsetX2);
-					pLine2=new PointF(point2.X+offsetX1, point2.Y-offsetX2);
-					pLine3=new PointF(point1.X+offsetY1, point1.Y-offsetY2);
-					pLine4=new PointF(point2.X+offsetY1, point2.Y-offsetY2);
+					if(!isHavingAngle)
+					{
+						pLine1=new PointF(point1.X+offset+extLength, point1.Y);
+						pLine2=new PointF(point2.X+offset+extLength, point2.Y);
+						pLine3=new PointF(point1.X+offset, point1.Y);
+						pLine4=new PointF(point2.X+offset, point2.Y);
+					}
+					else
+					{
+						pLine1=new PointF(point1.X+offsetX1, point1.Y-offsetX2);
+						pLine2=new PointF(point2.X+offsetX1, point2.Y-offsetX2);
+						pLine3=new PointF(point1.X+offsetY1, point1.Y-offsetY2);
+						pLine4=new PointF(point2.X+offsetY1, point2.Y-offsetY2);
+					}
 					pText=GetTextLocation(side, textLocation, pLine1, pLine2, textHeight*dxf.Scale, textLength, textDistance, true);
 					pText2=GetTextLocation(side, textLocation, pLine1, pLine2, textHeight*dxf.Scale, textLength, textDistance, false);
 					m_Lines.Add(layer, pLine1, pLine2);
