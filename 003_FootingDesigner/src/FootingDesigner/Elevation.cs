@@ -477,9 +477,10 @@ namespace FootingDesigner
                     // 大梁最大応力線/長期
                     for (int i = 0; i < footings.Count; i++)
                     {
-                        // This loop expects every footing line on the base line to have a Footing
-                        // with the same name.
+                        // A footing line on the base line with no Footing of the same name is
+                        // skipped.
                         Footing foot = m_Footings.Find(f => f.Name == footings[i].Name);
+                        if (foot == null) continue;
 
                         // 大梁
                         for (int j = 0; j < foot.Openings.Count; j++)
