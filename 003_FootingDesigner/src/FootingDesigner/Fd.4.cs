@@ -409,8 +409,9 @@ public partial class Fd : IDisposable
 								{
 									// Short-term pressure adds overturning moment over section
 									// modulus. IxySum is fixed from the earlier pass, so widening
-									// B here does not raise the modulus and only Af-based terms
-									// used later change.
+									// B here does not raise the modulus; the long-term pressure
+									// is recomputed for the current width.
+									f.GpLong = (f.NlSum + f.WySum + f.Wf + f.Wd) / f.Af;
 									f.Zxy = Footing.IxySum / f.OuterDistance; // 断面係数
 									f.Wh = sngUx / f.Zxy;
 									f.GpShort = f.GpLong + f.Wh;
