@@ -115,10 +115,11 @@ namespace FootingDesigner
                         // When the two footings bounding the longest eccentric span meet this
                         // footing's left and right ends, the eccentric moment is shared between
                         // them. Otherwise it goes entirely to the footing at the longest adjusted
-                        // span. longestFooting and longestFooting1 are dereferenced here with no
-                        // null check, while crossBeam only shows that two or more crossing lines
+                        // span. longestFooting and longestFooting1 are checked for null here,
+                        // since crossBeam only shows that two or more crossing lines
                         // exist.
-                        if (((longestFooting.LObject.Start == ecc.LObject.Left) ||
+                        if (longestFooting != null && longestFooting1 != null &&
+                            ((longestFooting.LObject.Start == ecc.LObject.Left) ||
                              (longestFooting.LObject.End == ecc.LObject.Left)) &&
                             ((longestFooting1.LObject.Start == ecc.LObject.Right) ||
                              (longestFooting1.LObject.End == ecc.LObject.Right)))
@@ -128,7 +129,7 @@ namespace FootingDesigner
                             longestFooting.Mn = mn / 2f;
                             longestFooting1.Mn = mn / 2f;
                         }
-                        else
+                        else if (fnecc != null)
                         {
                             fnecc.EccentricFooting = ecc;
                             fnecc.Mn = mn;
