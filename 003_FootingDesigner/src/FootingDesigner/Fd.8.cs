@@ -685,7 +685,7 @@ namespace FootingDesigner
                         // after removing it. Pieces that do not overlap it return nothing and are
                         // kept unchanged.
                         Lines splitted = fgLine.GetSubtracted(fg.Canti);
-                        if (splitted.Count > 0)
+                        if (splitted.Count > 0 || fgLine.IsDuplicate(fg.Canti))
                         {
                             tmpLines.Remove(fgLine);
                             tmpLines.AddRange(splitted.ToList());
