@@ -485,14 +485,14 @@ namespace FootingDesigner
                 for (int i = m_DeadLoadTable.Rows.Count - 1; i >= 0; i--)
                 {
                     DataRow row = m_DeadLoadTable.Rows[i];
-                    if (row["F_Type"].ToString().Trim() == string.Empty)
+                    if (row.RowState != DataRowState.Deleted && row["F_Type"].ToString().Trim() == string.Empty)
                         row.Delete();
                 }
 
                 for (int i = m_LiveLoadTable.Rows.Count - 1; i >= 0; i--)
                 {
                     DataRow row = m_LiveLoadTable.Rows[i];
-                    if (row["F_Type"].ToString().Trim() == string.Empty)
+                    if (row.RowState != DataRowState.Deleted && row["F_Type"].ToString().Trim() == string.Empty)
                         row.Delete();
                 }
 
