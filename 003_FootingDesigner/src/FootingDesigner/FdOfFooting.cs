@@ -737,7 +737,9 @@ namespace FootingDesigner
 							vh.LowerMainBar = string.Empty;
 
 							//板際の取合い代を見てｼｪﾙｱｯﾌﾟする
-							if (vh.Stirrup.Length > 2) vh.Stirrup = lf.Stirrup.Substring(0, 3);
+							// The beam copy holds the opening's own stirrup, or else the beam's, so an
+							// opening without its own takes the beam's bar.
+							if (lf.Stirrup.Length > 2) vh.Stirrup = lf.Stirrup.Substring(0, 3);
 
 							//主筋の径を決める
 							if (atl > ats)
