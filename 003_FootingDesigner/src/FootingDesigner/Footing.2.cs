@@ -331,9 +331,10 @@ namespace FootingDesigner
         {
             get
             {
-                // Only NunoL counts the whole excess width as a one-sided projection. Every other
-                // shape, NunoL_W included, splits it evenly between the two sides.
-                if (m_Shape == FootingShapeEnum.NunoL)
+                // Only NunoL and NunoL_W count the whole excess width as a one-sided projection.
+                // Every other shape splits it evenly between the two sides.
+                if (m_Shape == FootingShapeEnum.NunoL ||
+                    m_Shape == FootingShapeEnum.NunoL_W)
                     return m_B - m_b;
                 else    
                     return (m_B - m_b) / 2;

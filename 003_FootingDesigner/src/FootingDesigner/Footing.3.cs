@@ -1446,12 +1446,13 @@ namespace FootingDesigner
         #endregion
         #region//==== one line method ====
         /// <summary>
-        /// Returns the distance from the footing line to its outer edge, in metres. NunoL uses half
-        /// the beam width b and every other shape uses half of B. For example, B = 600 gives 0.3.
+        /// Returns the distance from the footing line to its outer edge, in metres. NunoL and
+        /// NunoL_W use half the beam width b and every other shape uses half of B. For example,
+        /// B = 600 gives 0.3.
         /// </summary>
         public float GetBaseOuterDistance(float B)
         {
-            if (m_Shape == FootingShapeEnum.NunoL) return m_b / 2 / 1000; else return B / 2 / 1000;
+            if (m_Shape == FootingShapeEnum.NunoL || m_Shape == FootingShapeEnum.NunoL_W) return m_b / 2 / 1000; else return B / 2 / 1000;
         }
         /// <summary>
         /// Maps the type and shape labels to the enum. An unknown shape gives Default. Any type

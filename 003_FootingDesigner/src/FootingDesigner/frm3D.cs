@@ -2119,9 +2119,9 @@ namespace FootingDesigner
 
                 float mirror = 0f;              // 没形の場合は+/-
 
-                // Only NunoL is re-spaced and shifted; NunoL_W keeps the centred layout. mirror
-                // moves the set (B - b) / 2 toward the side IsBottomOuter picks.
-                if (fg.Shape == FootingShapeEnum.NunoL)
+                // NunoL and NunoL_W are re-spaced and shifted. mirror moves the set (B - b) / 2
+                // toward the side IsBottomOuter picks.
+                if (fg.Shape == FootingShapeEnum.NunoL || fg.Shape == FootingShapeEnum.NunoL_W)
                 {
                     p = (fg.B - fg.b / 2f - fg.cl - 40f) / (n - 1);     // ﾋﾟｯﾁ 200を超えるポイントも描けるように拡大
                     if (fg.IsBottomOuter)
