@@ -23,12 +23,13 @@ namespace FootingDesigner
         {
             get
             {
-                if (m_Shape == FootingShapeEnum.NunoTi || m_Shape == FootingShapeEnum.NunoTi_W)//逆Ｔ型
+                if (m_Shape == FootingShapeEnum.NunoTi || m_Shape == FootingShapeEnum.NunoTi_W || m_Shape == FootingShapeEnum.NunoTiH || m_Shape == FootingShapeEnum.NunoTiH_W ||
+                    m_Shape == FootingShapeEnum.NunoRect || m_Shape == FootingShapeEnum.NunoRect_W)//逆Ｔ型
                 {
                     // Section area is the stem b × (h1 + h2 − t) plus the base slab B × t. For
                     // example b=150, h1+h2=900, t=150, B=600 gives 150*750 + 600*150 = 202,500
-                    // mm2, which is 0.2025 m2.
-                    float weight = m_SgRc * ( m_b * ( m_h1 + m_h2 - m_t ) + m_B * m_t ) / 1_000_000.0f;
+                    // mm2, which is 0.2025 m2. The rectangular shapes read B as b, giving b × (h1 + h2).
+                    float weight = m_SgRc * ( m_b * ( m_h1 + m_h2 - m_t ) + B * m_t ) / 1_000_000.0f;
                     return weight;
                 }
                 else if (m_Shape == FootingShapeEnum.NunoTn)//跳出し
@@ -41,7 +42,7 @@ namespace FootingDesigner
                     float weight = m_SgRc * ( m_b * ( m_h1 + m_h2 - m_t ) + m_B * m_t ) / 1_000_000.0f;
                     return weight;
                 }
-                else if (m_Shape == FootingShapeEnum.BetaL || m_Shape == FootingShapeEnum.BetaLn ||  m_Shape == FootingShapeEnum.BetaL_W)//Ｌ型 N=0 or H=t
+                else if (m_Shape == FootingShapeEnum.BetaL || m_Shape == FootingShapeEnum.BetaLn ||  m_Shape == FootingShapeEnum.BetaL_W || m_Shape == FootingShapeEnum.BetaLn_W)//Ｌ型 N=0 or H=t
                 {
                     // The slab part is a trapezoid over depth h3. The B1 + B2 + B1 sum comes
                     // straight from the code, and half of b×t is taken off.
@@ -49,7 +50,7 @@ namespace FootingDesigner
                     return weight;
                 }
                 else if (m_Shape == FootingShapeEnum.BetaI || m_Shape == FootingShapeEnum.BetaId || m_Shape == FootingShapeEnum.BetaIn || 
-                         m_Shape == FootingShapeEnum.BetaI_W)//Ｉ型
+                         m_Shape == FootingShapeEnum.BetaI_W || m_Shape == FootingShapeEnum.BetaId_W || m_Shape == FootingShapeEnum.BetaIn_W)//Ｉ型
                 {
                     // The same form as the L shape, but here B2 is counted twice and the whole b×t
                     // is taken off.
@@ -1497,8 +1498,7 @@ namespace FootingDesigner
             }
         }
         /// <summary>
-        /// Reverse of the method above. It does not cover every enum value the other overload
-        /// returns, so some values come back as an empty string.
+        /// Reverse of the method above. A shape with no label comes back as an empty string.
         /// </summary>
         public static string GetShape(string type, FootingShapeEnum shape)
         {
@@ -1528,6 +1528,7 @@ namespace FootingDesigner
                 else if (shape == FootingShapeEnum.BetaI_W) return "Ｉ形・ダブル";
                 else if (shape == FootingShapeEnum.BetaLn_W) return "Ｌ形・立上り無し・ダブル";
                 else if (shape == FootingShapeEnum.BetaIn_W) return "Ｉ形・立上り無し・ダブル";
+                else if (shape == FootingShapeEnum.BetaId_W) return "Ｉ形・段差有・ダブル";
                 else if (shape == FootingShapeEnum.BetaCanti_W) return "跳出し・ダブル";
                 else if (shape == FootingShapeEnum.BetaLi_W) return "逆Ｌ形・ダブル";
                 else if (shape == FootingShapeEnum.BetaIi_W) return "逆Ｉ形・ダブル";
@@ -1703,7 +1704,9 @@ namespace FootingDesigner
             if ( n != -1 ) bar = bar.Substring( 0, n );
             n = bar.IndexOf( "-" );
             if ( n != -1 ) bar = bar.Substring( n + 1 );
-            // "D16" gives 16 and "16" gives 16. A string of one character or less gives 0. Other
+            n = bar.Length > 1 ? bar.IndexOf( "D", 1 ) : -1;
+            if ( n != -1 ) bar = bar.Substring( 0, n );
+            // "D16" gives 16, "16" gives 16 and the mixed "D13D16" gives 13. A string of one character or less gives 0. Other
             // text throws in Convert.ToSingle.
             if ( bar.Length > 1 )
             {
