@@ -735,7 +735,7 @@ namespace FootingDesigner
 				}
 				else
 				{
-					if(s > StirrupPitchMax) s = StirrupPitchMax;
+					s = StirrupPitchMax;
 				}
 			}
 			else
