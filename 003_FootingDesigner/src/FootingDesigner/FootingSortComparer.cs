@@ -156,13 +156,19 @@ namespace FootingDesigner
                     // Only the first run of digits is padded: "F2" and "F10" become "F0002" and
                     // "F0010", so they order by value, 2 before 10. Runs longer than four digits
                     // are not padded further.
-                    return m_CompareInfo.CompareInfo.Compare(code11, code22, m_CompareOptions);
+                    int val = m_CompareInfo.CompareInfo.Compare(code11, code22, m_CompareOptions);
+
+                    if (m_SortOrder == System.Windows.Forms.SortOrder.Ascending) return val;
+                    else return -val;
                 }
                 else
                 {
                     // If either code has no digits, both raw codes are compared as they are, so
                     // numbers inside the other code are not compared by value.
-                    return m_CompareInfo.CompareInfo.Compare(fgCode1, fgCode2, m_CompareOptions);
+                    int val = m_CompareInfo.CompareInfo.Compare(fgCode1, fgCode2, m_CompareOptions);
+
+                    if (m_SortOrder == System.Windows.Forms.SortOrder.Ascending) return val;
+                    else return -val;
                 }
             }
             else
