@@ -117,7 +117,7 @@ namespace FootingDesigner
             }
             finally
             {
-                if(dataSet != null) dataSet.Dispose();
+                if(dataSet != null) { dataSet.Tables.Clear(); dataSet.Dispose(); }
                 // The writer is closed before the stream so that buffered XML is flushed. Closing
                 // the writer also closes the stream, and the second Close on the stream has no
                 // effect.
