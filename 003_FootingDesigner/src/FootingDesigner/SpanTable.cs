@@ -1824,7 +1824,7 @@ namespace FootingDesigner
 					if		( b < 640f )
 					{
 						val[0]	= 300;
-						val[1]	= 120;
+						val[1]	= 240;
 					}
 					else if 	( b < 750f )
 					{
