@@ -782,7 +782,7 @@ namespace FootingDesigner
 					if (vh.LowerMainBar != fg.LowerMainBar)
 						return false;
 
-					if (vh.Stirrup != fg.Stirrup)
+					if (vh.LineFooting.Stirrup != fg.Stirrup)
 						return false;
 
 					if (vh.MidBar != fg.MidBar)
@@ -827,7 +827,7 @@ namespace FootingDesigner
 					if (vh.LowerMainBar != fg.LowerMainBar)
 						return false;
 
-					if (vh.Stirrup != fg.Stirrup)
+					if (vh.LineFooting.Stirrup != fg.Stirrup)
 						return false;
 
 					if (vh.MidBar != fg.MidBar)
