@@ -6,7 +6,7 @@ namespace OpenTK.Windowing.Common
 
 	public enum ContextFlags { Default = 0 }
 
-	public enum ContextProfile { Core = 2 }
+	public enum ContextProfile { Compatability = 1, Core = 2 }
 
 	/// <summary>
 	/// OpenGL コンテキスト。この代替ではコンテキストを作らないため、型としてだけ使います。

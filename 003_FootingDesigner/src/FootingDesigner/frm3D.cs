@@ -1347,6 +1347,8 @@ namespace FootingDesigner
                             Color c = Footing.GetBarColor(barName);
                             var p = new SlabBarGLX(p0, p1, barName, endShape, endShape2, h, h);
 
+                            l.Clear();
+                            ld.Clear();
                             l.AddRange(p.GetVertices(ld, true));
 
                             if (l.Count > 0)
@@ -1405,6 +1407,8 @@ namespace FootingDesigner
                             Color c = Footing.GetBarColor(barName);
                             var v = new SlabBarGLX(p0, p1, barName, endShape, endShape2, h, h);
 
+                            l.Clear();
+                            ld.Clear();
                             l.AddRange(v.GetVertices(ld, true));
                             if (l.Count > 0)
                             {
@@ -2044,9 +2048,9 @@ namespace FootingDesigner
                 else
                 {
                     float p = (fg.h1 + fg.h2 - fg.ct - fg.cb) / (n / 2 + 1);
-                    for (int i = 0; i < n; i += 4)
+                    for (int i = 0; i < 2 * n; i += 4)
                     {
-                        float h = fg.h1 - fg.ct - (i / 2 + 1) * p;
+                        float h = fg.h1 - fg.ct - (i / 4 + 1) * p;
 
                         // Each pass places a pair at -cx and +cx about the centreline and fills
                         // four lists. Lists left empty are skipped by SetFootingBar.
@@ -2109,7 +2113,7 @@ namespace FootingDesigner
                 SYRALIO.LineObject lo2 = new SYRALIO.LineObject(s1, e1);                          // 線
 
                 // 計算値
-                float p = (fg.B - 2f * fg.cl - 40f) / (n - 1);  // ﾋﾟｯﾁ 200を超えるポイントも描けるように拡大
+                float p = (fg.B - 2f * fg.cl - 40f) / Math.Max(n - 1, 1);  // ﾋﾟｯﾁ 200を超えるポイントも描けるように拡大
                 // The first bar sits cl + 20 inside one face and the last the same inside the
                 // other, with n - 1 gaps between. B 600, cl 60 and n 4 give p 146.7 and X -220,
                 // -73.3, 73.3, 220. h puts the bar r above the bottom cover.
@@ -2123,7 +2127,7 @@ namespace FootingDesigner
                 // toward the side IsBottomOuter picks.
                 if (fg.Shape == FootingShapeEnum.NunoL || fg.Shape == FootingShapeEnum.NunoL_W)
                 {
-                    p = (fg.B - fg.b / 2f - fg.cl - 40f) / (n - 1);     // ﾋﾟｯﾁ 200を超えるポイントも描けるように拡大
+                    p = (fg.B - fg.b / 2f - fg.cl - 40f) / Math.Max(n - 1, 1);     // ﾋﾟｯﾁ 200を超えるポイントも描けるように拡大
                     if (fg.IsBottomOuter)
                     {
                         mirror = -(fg.B - fg.b) / 2f;
@@ -2452,7 +2456,7 @@ namespace FootingDesigner
             this.sts = new System.Windows.Forms.StatusStrip();
             this.sl = new System.Windows.Forms.ToolStripStatusLabel();
             this.dpLegend = new SYRALIO.DrawingPanel();
-            this.glc = new OpenTK.GLControl.GLControl(new OpenTK.GLControl.GLControlSettings() { API = ContextAPI.OpenGL, APIVersion = new Version(3, 3, 0, 0), Flags = ContextFlags.Default, Profile = ContextProfile.Core, NumberOfSamples = 8 }); 
+            this.glc = new OpenTK.GLControl.GLControl(new OpenTK.GLControl.GLControlSettings() { API = ContextAPI.OpenGL, APIVersion = new Version(3, 3, 0, 0), Flags = ContextFlags.Default, Profile = ContextProfile.Compatability, NumberOfSamples = 8 }); 
             this.grpConcrete = new System.Windows.Forms.GroupBox();
             this.chkSlab = new System.Windows.Forms.CheckBox();
             this.chkBeam = new System.Windows.Forms.CheckBox();
