@@ -351,7 +351,7 @@ namespace FootingDesigner
 				if (point.Layer.IndexOf("Column") != -1)
 				{
 					string val = Fd.GetPointName(point);
-					string[] layerNames = new string[] { LayerEnum.NL.ToString(), LayerEnum.NS.ToString() };
+					string[] layerNames = new string[] { LayerEnum.NL.ToString(), LayerEnum.NS.ToString(), LayerEnum.Column1.ToString() };
 					// Labels tagged with the old name are found before the name changes. Doing
 					// this after the assignment would leave them orphaned.
 					Strings strings = this.dp.Strings.SearchByTag(layerNames, point.Name);
@@ -410,7 +410,7 @@ namespace FootingDesigner
 					string val = Fd.GetPolygonName(polygon);
 					string[] layerNames = new string[] { polygon.Layer };
 					// Floor labels are searched on the polygon's own layer, unlike walls and
-					// columns, which use the NL and NS layers.
+					// columns, which use the NL and NS layers (columns also Column1).
 					Strings strings = this.dp.Strings.SearchByTag(layerNames, polygon.Name);
 					for (int i = 0; i < strings.Count; i++)
 					{
