@@ -22,7 +22,7 @@ namespace FootingDesigner
                 }
         
                 //FileStreamオブジェクトを作成して読み込む
-                fsXml = new System.IO.FileStream(fileName,System.IO.FileMode.Open);
+                fsXml = new System.IO.FileStream(fileName,System.IO.FileMode.Open,System.IO.FileAccess.Read,System.IO.FileShare.ReadWrite);
                 XmlReader = new System.Xml.XmlTextReader(fsXml);
                 // The resolver is cleared so the reader does not fetch external entities or DTDs
                 // named inside the drawing file.
