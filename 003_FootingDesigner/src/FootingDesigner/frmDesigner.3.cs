@@ -318,11 +318,6 @@ namespace FootingDesigner
         string[] strArray1 = new string[1]{ LayerEnum.Column1.ToString() };
         string[] strArray2 = new string[1]{ LayerEnum.Wall1.ToString() };
         string[] strArray3 = new string[1]{ LayerEnum.Outline.ToString() };
-        // Only the column, wall and outline layers are emptied before the import. Objects on every
-        // other layer stay as they are.
-        this.dp.Points.Clear(strArray1);
-        this.dp.Lines.Clear(strArray2);
-        this.dp.Polygons.Clear(strArray3);
         string appDataFolder = this.m_Fd.AppDataFolder;
         if (!Directory.Exists(appDataFolder))
           Directory.CreateDirectory(appDataFolder);
@@ -341,6 +336,13 @@ namespace FootingDesigner
             break;
           }
         }
+        if (drawingPanel1 == null)
+          throw new InvalidDataException();
+        // Only the column, wall and outline layers are emptied before the import. Objects on every
+        // other layer stay as they are.
+        this.dp.Points.Clear(strArray1);
+        this.dp.Lines.Clear(strArray2);
+        this.dp.Polygons.Clear(strArray3);
         // Quake values are copied only when both X and Y exist in the source. If either is absent,
         // the current job keeps its own pair.
         if (drawingPanel1.JobInfo.ContainsKey((object) "QuakeX") && drawingPanel1.JobInfo.ContainsKey((object) "QuakeY"))
