@@ -101,9 +101,9 @@ namespace FootingDesigner
 					// way, after the drawing was already cleared.
 					dp.JobInfo.Set("WallHeight", wdo.FloorHeight[0] - wdo.FloorThickness);
 					dp.JobInfo.Set("Inflection", wdo.InflectionRatioForFooting[0]);
-					// Soil type is kept only when longer than three characters, and then cut to
+					// Soil type is kept only when at least three characters long, and then cut to
 					// its first three; shorter values leave the setting unchanged.
-					if (wdo.SoilType.Length > 3)
+					if (wdo.SoilType.Length >= 3)
 						dp.JobInfo.Set("SoilType", wdo.SoilType.Substring(0, 3));
 					dp.JobInfo.Set("FootingType", wdo.FootingType);
 					dp.JobInfo.Set("SoilCapacity", wdo.SoilCapacity);
