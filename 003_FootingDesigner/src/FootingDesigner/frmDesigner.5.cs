@@ -337,8 +337,8 @@ namespace FootingDesigner {
                 f.Location = this.PointToScreen(new Point(dp.Left + dp.Width - f.Width, dp.Top));
                 f.ShowDialog();
                 if (f.Cancel == false) {
-                        for(int j=0; j < m_Fd.SnowLoadTable.Rows.Count; j++) {
-                        DataRow dr = m_Fd.SnowLoadTable.Rows[j];
+                        for(int j=0; j < f.SnowLoadTable.Rows.Count; j++) {
+                        DataRow dr = f.SnowLoadTable.Rows[j];
                         // Keys are matched as exact strings. Rows with any other item name are
                         // skipped, and a non-numeric F_Value throws into the catch below.
                         string key = dr["F_Item"].ToString();

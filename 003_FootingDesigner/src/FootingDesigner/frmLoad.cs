@@ -234,8 +234,6 @@ namespace FootingDesigner
                     return;
                 }
             }
-            // The caller reads the snow parameters from Fd.SnowLoadTable before it takes the copies.
-            m_Fd.SnowLoadTable = m_SnowLoadTable.Copy();
             m_Cancel = false;
             Close();
         }
