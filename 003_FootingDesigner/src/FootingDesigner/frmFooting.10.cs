@@ -276,7 +276,7 @@ namespace FootingDesigner
                     //F_h1
                     dr = m_Table.NewRow();
                     dr["F_Item"] = "h1";
-                    dr["F_Value"] = Slab.StandardLevel.ToString();
+                    dr["F_Value"] = m_Fg.h1.ToString();
 
                     m_Table.Rows.Add(dr);
                     //F_h2
@@ -593,7 +593,7 @@ namespace FootingDesigner
 
 
                 // The table is filled only on first draw. Unlike DrawBetaIn, this footing type has
-                // no B1 row, and h1 comes from m_Fg.h1.
+                // no B1 row.
                 if (m_Table.Rows.Count == 0)
                 {
                     m_Fg.IsDouble = false;
