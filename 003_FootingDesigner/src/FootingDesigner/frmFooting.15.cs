@@ -530,11 +530,11 @@ namespace FootingDesigner
                     {
                         if (ls_Value != this.m_InitDeltaS) this.m_DeltaSChanged = true;
                     }
-                    else if (ls_Item == "ct(上端筋芯)")
+                    else if (ls_Item == "ct(上端筋芯)" || ls_Item == "cx,ct(上端筋芯)")
                     {
                         if (ls_Value != this.m_Initct) this.m_ctChanged = true;
                     }
-                    else if (ls_Item == "cb(下端筋芯)")
+                    else if (ls_Item == "cb(下端筋芯)" || ls_Item == "cx,cb(下端筋芯)")
                     {
                         if (ls_Value != this.m_Initcb) this.m_cbChanged = true;
                     }

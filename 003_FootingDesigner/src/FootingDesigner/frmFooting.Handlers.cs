@@ -291,8 +291,8 @@ namespace FootingDesigner
                 case "B(初期値)": return this.m_BStartChanged;
                 case "Bの増分": return this.m_BIncrementChanged;
                 case "ΔS": return this.m_DeltaSChanged;
-                case "ct(上端筋芯)": return this.m_ctChanged;
-                case "cb(下端筋芯)": return this.m_cbChanged;
+                case "ct(上端筋芯)": case "cx,ct(上端筋芯)": return this.m_ctChanged;
+                case "cb(下端筋芯)": case "cx,cb(下端筋芯)": return this.m_cbChanged;
                 case "cl(ﾍﾞｰｽ筋芯)": return this.m_clChanged;
                 case "主筋(上)": return this.m_UpperMainBarChanged;
                 case "主筋(下)": return this.m_LowerMainBarChanged;
