@@ -276,6 +276,13 @@ namespace FootingDesigner
                                     row.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                 }
                             }
+                            // A bar without a count ("D10", the default) is one bar; several bars
+                            // in a row are refused.
+                            else if (fukuarray.Length > 2)
+                            {
+                                flag = false;
+                                row.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
+                            }
                         }
 
                         break;
