@@ -199,6 +199,15 @@ public partial class frmFooting : Form {
                             this.m_LObject.Info.Set( "cl(ﾍﾞｰｽ筋芯)", "" );
                         }
                     }
+                    else if( row[ "F_Item" ].ToString() == "kt(かぶり)" ) {
+                        this.m_LObject.Info.Set( "kt", row[ "F_Value" ].ToString() );
+                    }
+                    else if( row[ "F_Item" ].ToString() == "kb(かぶり)" ) {
+                        this.m_LObject.Info.Set( "kb", row[ "F_Value" ].ToString() );
+                    }
+                    else if( row[ "F_Item" ].ToString() == "kl(かぶり)" ) {
+                        this.m_LObject.Info.Set( "kl", row[ "F_Value" ].ToString() );
+                    }
                     else if( row[ "F_Item" ].ToString() == "主筋(上)" ) {
                         this.m_LObject.Info.Set( "UpperMainBar", row[ "F_Value" ].ToString() );
                         this.m_Fg.UpperMainBar = row[ "F_Value" ].ToString();
@@ -526,10 +535,10 @@ public partial class frmFooting : Form {
                         i++;
                         row = this.m_Table.NewRow();
                         row[ "F_Item" ] = "cl(ﾍﾞｰｽ筋芯)";
-                        // This reads the key "cl", while the getter writes the key "cl(ﾍﾞｰｽ筋芯)".
-                        if( this.m_LObject.Info.ContainsKey( "cl" ) ) {
-                            row[ "F_Value" ] = this.m_LObject.Info[ "cl" ].ToString();
-                            this.m_Initcl = this.m_LObject.Info[ "cl" ].ToString();
+                        // This reads the same key "cl(ﾍﾞｰｽ筋芯)" that the getter writes.
+                        if( this.m_LObject.Info.ContainsKey( "cl(ﾍﾞｰｽ筋芯)" ) ) {
+                            row[ "F_Value" ] = this.m_LObject.Info[ "cl(ﾍﾞｰｽ筋芯)" ].ToString();
+                            this.m_Initcl = this.m_LObject.Info[ "cl(ﾍﾞｰｽ筋芯)" ].ToString();
                         }
                         else {
                             row[ "F_Value" ] = this.m_Initcl;
@@ -540,8 +549,7 @@ public partial class frmFooting : Form {
 
                 }
                 else {
-                    // The getter has no branch for the kt, kb or kl labels, so these rows are
-                    // shown but are not written back by it.
+                    // The getter writes these rows back to the kt, kb and kl keys.
                     i++;
                     row = this.m_Table.NewRow();
                     row[ "F_Item" ] = "kt(かぶり)";

@@ -262,6 +262,9 @@ namespace FootingDesigner
                 case "ct(上端筋芯)": case "cx,ct(上端筋芯)": return "ct";
                 case "cb(下端筋芯)": case "cx,cb(下端筋芯)": return "cb";
                 case "cl(ﾍﾞｰｽ筋芯)": return "cl(ﾍﾞｰｽ筋芯)";
+                case "kt(かぶり)": return "kt";
+                case "kb(かぶり)": return "kb";
+                case "kl(かぶり)": return "kl";
                 case "主筋(上)": return "UpperMainBar";
                 case "主筋(下)": return "LowerMainBar";
                 case "腹筋": return "MidBar";
@@ -294,6 +297,9 @@ namespace FootingDesigner
                 case "ct(上端筋芯)": case "cx,ct(上端筋芯)": return this.m_ctChanged;
                 case "cb(下端筋芯)": case "cx,cb(下端筋芯)": return this.m_cbChanged;
                 case "cl(ﾍﾞｰｽ筋芯)": return this.m_clChanged;
+                case "kt(かぶり)": return this.m_ktChanged;
+                case "kb(かぶり)": return this.m_kbChanged;
+                case "kl(かぶり)": return this.m_klChanged;
                 case "主筋(上)": return this.m_UpperMainBarChanged;
                 case "主筋(下)": return this.m_LowerMainBarChanged;
                 case "腹筋": return this.m_MidBarChanged;
