@@ -103,6 +103,10 @@ namespace FootingDesigner
 						else if (dr["F_Key"].ToString() == "WindY2") m_WindY[1] = Convert.ToSingle(dr["F_Value"]);
 						else if (dr["F_Key"].ToString() == "WindY3") m_WindY[2] = Convert.ToSingle(dr["F_Value"]);
 						else if (dr["F_Key"].ToString() == "WindY4") m_WindY[3] = Convert.ToSingle(dr["F_Value"]);
+						else if (dr["F_Key"].ToString() == "QuakeX5") m_QuakeX[4] = Convert.ToSingle(dr["F_Value"]);
+						else if (dr["F_Key"].ToString() == "QuakeY5") m_QuakeY[4] = Convert.ToSingle(dr["F_Value"]);
+						else if (dr["F_Key"].ToString() == "WindX5") m_WindX[4] = Convert.ToSingle(dr["F_Value"]);
+						else if (dr["F_Key"].ToString() == "WindY5") m_WindY[4] = Convert.ToSingle(dr["F_Value"]);
 						else if (dr["F_Key"].ToString() == "Policy" || dr["F_Key"].ToString() == "Polycy") this.txtPolicy.Text = dr["F_Value"].ToString();
 					}
 					// This runs only after every row has been applied, so the m_QuakeX, m_QuakeY,
@@ -457,8 +461,8 @@ namespace FootingDesigner
 					dr["F_Value"] = dr2[0]["F_WindY"].ToString();
 					dt.Rows.Add(dr);
 				}
-				// Floor 5 is written with the same four keys, but LoadData only reads floors 1 to
-				// 4, into array indices 0 to 3.
+				// Floor 5 is written with the same four keys, and LoadData reads floors 1 to 5
+				// into array indices 0 to 4.
 				dr2 = m_Table.Select("F_Floor = '5'", String.Empty, DataViewRowState.CurrentRows);
 				if (dr2.Length != 0)
 				{
