@@ -583,8 +583,8 @@ namespace FootingDesigner
                     g.DrawString(c, font1, br1, new PointF(40 + 2, t + offset / 4));
 
                     // The thickness captions depend on the region. For 一般地域 the columns are
-                    // 150/200 mm, otherwise 200/250 mm. The highlight below compares th only
-                    // against 150.
+                    // 150/200 mm, otherwise 200/250 mm. The highlight below compares th with the
+                    // thinner column's value.
                     if (m_Fd.BuildRegion == "一般地域")
                         c = "底盤厚150(mm)";
                     else
@@ -695,6 +695,7 @@ namespace FootingDesigner
                     string loc = m_Fd.GetSlabLocation(m_Dp, slab.Object);
                     float sl = arr[0];
                     float th = arr[1];
+                    float thinTh = (m_Fd.BuildRegion == "一般地域") ? 150 : 200;
                     float q;
                     float r;
 
@@ -709,9 +710,9 @@ namespace FootingDesigner
                     {
                         if (sl == 1820 || sl == 2000)
                         {
-                            // th == 150 frames the two thinner columns (60 and 80), and any other
+                            // th == thinTh frames the two thinner columns (60 and 80), and any other
                             // thickness frames the thicker ones (100 and 120).
-                            if (th == 150)
+                            if (th == thinTh)
                             {
                                 r = (float)(0.5);
                                 // The frame is inset by r = 0.5 on each side. It is 18 wide inside
@@ -729,7 +730,7 @@ namespace FootingDesigner
                         }
                         else if (sl == 2730 || sl == 3000)
                         {
-                            if (th == 150)
+                            if (th == thinTh)
                             {
                                 r = (float)(0.5);
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 3 * offset + r, 18, offset - 2 * r);
@@ -744,7 +745,7 @@ namespace FootingDesigner
                         }
                         else if (sl == 3640 || sl == 4000)
                         {
-                            if (th == 150)
+                            if (th == thinTh)
                             {
                                 r = (float)0.5;
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 4 * offset + r, 18, offset - 2 * r);
@@ -759,7 +760,7 @@ namespace FootingDesigner
                         }
                         else if (sl == 4550 || sl == 5000)
                         {
-                            if (th == 150)
+                            if (th == thinTh)
                             {
                                 r = (float)(0.5f);
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 5 * offset + r, 18, offset - 2 * r);
@@ -777,7 +778,7 @@ namespace FootingDesigner
                     {
                         if (sl == 1820 || sl == 2000)
                         {
-                            if (th == 150)
+                            if (th == thinTh)
                             {
                                 r = (float)(0.5f);
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 6 * offset + r, 18, offset - 2 * r);
@@ -792,7 +793,7 @@ namespace FootingDesigner
                         }
                         else if (sl == 2730 || sl == 3000)
                         {
-                            if (th == 150)
+                            if (th == thinTh)
                             {
                                 r = (float)(0.5f);
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 7 * offset + r, 18, offset - 2 * r);
@@ -807,7 +808,7 @@ namespace FootingDesigner
                         }
                         else if (sl == 3640 || sl == 4000)
                         {
-                            if (th == 150)
+                            if (th == thinTh)
                             {
                                 r = (float)(0.5f);
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 8 * offset + r, 18, offset - 2 * r);
@@ -822,7 +823,7 @@ namespace FootingDesigner
                         }
                         else if (sl == 4550 || sl == 5000)
                         {
-                            if (th == 150)
+                            if (th == thinTh)
                             {
                                 r = (float)(0.5f);
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 9 * offset + r, 18, offset - 2 * r);
