@@ -481,6 +481,7 @@ namespace FootingDesigner
                         // Each soil capacity occupies a width row and a pitch row, so the box
                         // moves down two rows per capacity step. For example, "50" gives markTop +
                         // 8 and "70" gives markTop + 16. Any other value adds nothing.
+                        markTop = TOP - drIndex * g_LineHeight;
                         if (s1 == "30")
                         {
                             markTop = markTop + 0;
