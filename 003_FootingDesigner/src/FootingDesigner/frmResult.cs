@@ -215,7 +215,7 @@ namespace FootingDesigner
 			{
 				if (items[i].Trim() != string.Empty)
 				{
-					Message = "  " + items[i];
+					Message = "  " + items[i].TrimStart('\n');
 					CurrentY = CurrentY + SpaceY;
 					g.DrawString(Message, fnt, Brush, new PointF(CurrentX, CurrentY));
 					// A break is requested only when more items remain. So the last line may end
