@@ -160,9 +160,9 @@ namespace SYRALIO
 
                 // 3
                 point3 = new Point3D(m_Corner[0].X - m_BendR, m_Corner[0].Y, m_Corner[0].Z);
-                // Dividing Y by dH stretches this end slightly, because dH is just below 1. Adding
+                // Dividing the side length by dH stretches this end slightly, because dH is just below 1. Adding
                 // Z + d raises the rest of the tie so the two overlapping hooks do not intersect.
-                point2 = new Point3D(m_Corner[3].X - m_BendR, m_Corner[3].Y / dH, m_Corner[3].Z + m_Diameter);		// Z值加大箍直徑
+                point2 = new Point3D(m_Corner[3].X - m_BendR, m_Corner[0].Y + folkLineLength / dH, m_Corner[3].Z + m_Diameter);		// Z值加大箍直徑
                 pipe = new PipeGLX(point3, point2, m_Diameter, m_Color, false, false, 24);
                 list.AddRange(pipe.GetVertices());
 
@@ -331,7 +331,7 @@ namespace SYRALIO
 
                 // 3
                 point3 = new Point3D(m_Corner[0].X - m_BendR, m_Corner[0].Y, m_Corner[0].Z);
-                point2 = new Point3D(m_Corner[3].X - m_BendR, m_Corner[3].Y / dH, m_Corner[3].Z + m_Diameter);		// Z值加大箍直徑
+                point2 = new Point3D(m_Corner[3].X - m_BendR, m_Corner[0].Y + folkLineLength / dH, m_Corner[3].Z + m_Diameter);		// Z值加大箍直徑
                 pipe = new PipeGLX(point3, point2, m_Diameter, m_Color, false, false, 24);
                 coordinates.AddRange(pipe.GetVbo());
 
