@@ -172,11 +172,11 @@ namespace SYRALIO
                     m_EndAngle += 360;
             }
 
-            // A sweep starting at 0 and spanning more than 180 degrees is treated as starting at
-            // 360, so that the wrap below yields the span measured the other way.
+            // A sweep starting at 0 and spanning more than 180 degrees but less than a full turn
+            // is treated as starting at 360, so that the wrap below yields the span measured the other way.
             if (m_StartAngle == 0)
             {
-                if (Math.Abs(m_EndAngle - m_StartAngle) > 180)
+                if (Math.Abs(m_EndAngle - m_StartAngle) > 180 && m_EndAngle < 360)
                     m_StartAngle = 360;
             }
             else if (m_EndAngle == 0)
@@ -280,7 +280,7 @@ namespace SYRALIO
 
             if (m_StartAngle == 0)
             {
-                if (Math.Abs(m_EndAngle - m_StartAngle) > 180)
+                if (Math.Abs(m_EndAngle - m_StartAngle) > 180 && m_EndAngle < 360)
                     m_StartAngle = 360;
             }
             else if (m_EndAngle == 0)
