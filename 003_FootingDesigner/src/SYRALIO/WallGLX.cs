@@ -216,11 +216,10 @@ namespace SYRALIO
                         PointF p5 = new PointF(m_Vertexes[0].X + m_T / 2, currentY);//壁の右辺開始点
                         PointF p6 = new PointF(m_Vertexes[0].X + m_T / 2, nextY);//壁の右辺終端点
 
-                        // A cell counts as a hole only when an opening fits inside it. With a
-                        // plain grid this means the opening's exact edges; an opening that spans
-                        // several cells because another opening splits it leaves those cells
-                        // solid.
-                        RectangleF opening = opens.Find(o => currentY <= m_Vertexes[0].Y + o.Left && m_Vertexes[0].Y + o.Right <= nextY && currentZ <= m_Vertexes[0].Z + o.Top - o.Height && m_Vertexes[0].Z + o.Top <= nextZ);
+                        // A cell counts as a hole when it lies inside an opening, so an opening
+                        // that spans several cells because another opening splits it makes all
+                        // of those cells holes.
+                        RectangleF opening = opens.Find(o => m_Vertexes[0].Y + o.Left <= currentY && nextY <= m_Vertexes[0].Y + o.Right && m_Vertexes[0].Z + o.Top - o.Height <= currentZ && nextZ <= m_Vertexes[0].Z + o.Top);
 
                         if (angle != 0)
                         {
