@@ -182,6 +182,23 @@ namespace FootingDesigner.Tests
 		}
 
 		[Fact]
+		public void VentHoleWithoutItsOwnStirrupTakesTheBeamsBar()
+		{
+			using Designer d = new();
+			DrawPlan( d, 45 );
+			using Dialogs dialogs = new( Dialogs.With<frmDistance>( f => Dialogs.Press( "OK" )( f ) ) );
+			d.Get<RadioButton>( "rdoVentHole" ).Checked = true;
+			d.Click( "btnAdd_Click", "btnAdd" );
+			Type( d.Get<Form>( "m_FormVentHole" ), "txtWidth", "600" );
+			Click( d, 1820, 2730 );
+
+			Assert.Equal( string.Empty, CalcFooting( d ) );
+
+			PointObject hole = d.Dp.Points.Cast<PointObject>().Single( p => p.Layer == LayerEnum.VentHole.ToString() );
+			Assert.StartsWith( "D10@", hole.Info["Stirrup"].ToString() );
+		}
+
+		[Fact]
 		public void WdoFileIsImportedIntoThePlan()
 		{
 			string file = Path.Combine( Path.GetTempPath(), "fd-" + Guid.NewGuid() + ".Wdo" );

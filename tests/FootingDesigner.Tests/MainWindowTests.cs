@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -246,6 +247,23 @@ namespace FootingDesigner.Tests
 			Assert.Equal( new[] { "5.5", "2.1", "2.3" }, new[] { "NL", "NSLeft", "NSRight" }.Select( k => wall.Info[k].ToString() ) );
 			PointObject column = Assert.Single( d.Dp.Points );
 			Assert.Equal( ( "Column1", "8", "2" ), ( column.Layer, column.Info["NL"].ToString(), column.Info["NS"].ToString() ) );
+			// Each import with a job title writes the load data: a second one in the session too.
+			d.Call( "SaveLoadData", Temp( "csv.Load.xml" ) );
+			d.Call( "SaveLoadData", Temp( "csv.Load.xml" ) );
+		}
+
+		[Fact]
+		public void BodyImportOfAnArchiveWithoutAPlanKeepsTheBody()
+		{
+			using Designer d = new();
+			DrawPlan( d.Dp );
+			string archive = Temp( "noplan.ftd" );
+			using ( ZipArchive zip = ZipFile.Open( archive, ZipArchiveMode.Create ) ) zip.CreateEntry( "noplan.txt" );
+			List<string> messages = new();
+			using ( new Dialogs( Dialogs.Press( "OK" ), FileName( archive ), Note( messages ) ) ) d.Click( "mnuImportBody_Click", "mnuImportBody" );
+			Assert.Single( messages );
+			Assert.Single( d.Dp.Points );
+			Assert.Single( d.Dp.Polygons );
 		}
 
 		[Fact]

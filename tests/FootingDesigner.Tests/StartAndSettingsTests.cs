@@ -191,10 +191,13 @@ namespace FootingDesigner.Tests
 					{
 						f.SnowLoadTable.Select( "F_Item = '垂直積雪量(cm)'" )[0]["F_Value"] = "80";
 						f.LiveLoadTable.Rows[0]["F_Floor"] = 2100f;
+						// A row whose type is cleared is left out of the saved job.
+						f.DeadLoadTable.Rows[0]["F_Type"] = "";
 						FormControls.Close( f, "btnOk" );
 					} ) ) )
 						d.Click( "mnuLoad_Click", "mnuLoad" );
 					Assert.Equal( 80f, d.Fd.SnowDepth );
+					d.Call( "SaveData", file );
 					d.Call( "SaveData", file );
 				}
 				using ( Designer d = new() )
@@ -202,6 +205,7 @@ namespace FootingDesigner.Tests
 					d.Call( "LoadData", file );
 					Assert.Equal( 80f, d.Fd.SnowDepth );
 					Assert.Equal( 2100f, Convert.ToSingle( d.Fd.LiveLoadTable.Rows[0]["F_Floor"] ) );
+					Assert.DoesNotContain( d.Fd.DeadLoadTable.Rows.Cast<System.Data.DataRow>(), r => r["F_Type"].ToString() == "" );
 				}
 			}
 			finally
