@@ -69,8 +69,8 @@ namespace FootingDesigner
         // everything untouched.
         if (this.dp.Changed)
         {
-          DialogResult num = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-          if (num == DialogResult.Cancel)
+          DialogResult answer = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+          if (answer == DialogResult.Cancel)
             return;
         }
         this.Cursor = Cursors.WaitCursor;
@@ -149,8 +149,8 @@ namespace FootingDesigner
       {
         if (this.dp.Changed)
         {
-          DialogResult num = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-          if (num == DialogResult.Cancel)
+          DialogResult answer = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+          if (answer == DialogResult.Cancel)
             return;
         }
         this.ofd.FileName = string.Empty;
@@ -206,8 +206,8 @@ namespace FootingDesigner
       {
         if (this.dp.Changed)
         {
-          DialogResult num = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-          if (num == DialogResult.Cancel)
+          DialogResult answer = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+          if (answer == DialogResult.Cancel)
             return;
         }
         this.ofd.FileName = string.Empty;
@@ -266,8 +266,8 @@ namespace FootingDesigner
         {
           if (this.dp.Changed)
           {
-            DialogResult num = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-            if (num == DialogResult.Cancel)
+            DialogResult answer = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+            if (answer == DialogResult.Cancel)
               return;
           }
           this.Cursor = Cursors.WaitCursor;
@@ -296,11 +296,11 @@ namespace FootingDesigner
 
     private void mnuImportBody_Click(object sender, EventArgs e)
     {
-      DrawingPanel drawingPanel1 = (DrawingPanel) null;
+      DrawingPanel imported = null;
       try
       {
-        DialogResult num1 = MessageBox.Show("入力されている躯体を削除し、指定したﾌｧｲﾙから躯体ﾃﾞｰﾀをｲﾝﾎﾟｰﾄします。よろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-        if (num1 == DialogResult.Cancel)
+        DialogResult answer = MessageBox.Show("入力されている躯体を削除し、指定したﾌｧｲﾙから躯体ﾃﾞｰﾀをｲﾝﾎﾟｰﾄします。よろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+        if (answer == DialogResult.Cancel)
           return;
         this.ofd.FileName = string.Empty;
         this.ofd.Filter = "ﾃﾞｻﾞｲﾅﾌｧｲﾙ (*.ftd)|*.ftd";
@@ -315,9 +315,9 @@ namespace FootingDesigner
         this.Cursor = Cursors.WaitCursor;
         this.dp.Mode = ModeEnum.Move;
         this.SetDefaultCommandButtonFont();
-        string[] strArray1 = new string[1]{ LayerEnum.Column1.ToString() };
-        string[] strArray2 = new string[1]{ LayerEnum.Wall1.ToString() };
-        string[] strArray3 = new string[1]{ LayerEnum.Outline.ToString() };
+        string[] columnLayers = new string[1]{ LayerEnum.Column1.ToString() };
+        string[] wallLayers = new string[1]{ LayerEnum.Wall1.ToString() };
+        string[] outlineLayers = new string[1]{ LayerEnum.Outline.ToString() };
         string appDataFolder = this.m_Fd.AppDataFolder;
         if (!Directory.Exists(appDataFolder))
           Directory.CreateDirectory(appDataFolder);
@@ -331,55 +331,55 @@ namespace FootingDesigner
           // other extracted files are left in the folder unread.
           if (Path.GetFileNameWithoutExtension(file) == "dp")
           {
-            drawingPanel1 = new DrawingPanel();
-            drawingPanel1.Load(file, false, false);
+            imported = new DrawingPanel();
+            imported.Load(file, false, false);
             break;
           }
         }
-        if (drawingPanel1 == null)
+        if (imported == null)
           throw new InvalidDataException();
         // Only the column, wall and outline layers are emptied before the import. Objects on every
         // other layer stay as they are.
-        this.dp.Points.Clear(strArray1);
-        this.dp.Lines.Clear(strArray2);
-        this.dp.Polygons.Clear(strArray3);
+        this.dp.Points.Clear(columnLayers);
+        this.dp.Lines.Clear(wallLayers);
+        this.dp.Polygons.Clear(outlineLayers);
         // Quake values are copied only when both X and Y exist in the source. If either is absent,
         // the current job keeps its own pair.
-        if (drawingPanel1.JobInfo.ContainsKey((object) "QuakeX") && drawingPanel1.JobInfo.ContainsKey((object) "QuakeY"))
+        if (imported.JobInfo.ContainsKey("QuakeX") && imported.JobInfo.ContainsKey("QuakeY"))
         {
-          this.dp.JobInfo.Set((object) "QuakeX", drawingPanel1.JobInfo[(object) "QuakeX"].ToString());
-          this.dp.JobInfo.Set((object) "QuakeY", drawingPanel1.JobInfo[(object) "QuakeY"].ToString());
+          this.dp.JobInfo.Set("QuakeX", imported.JobInfo["QuakeX"].ToString());
+          this.dp.JobInfo.Set("QuakeY", imported.JobInfo["QuakeY"].ToString());
         }
         // Wind values follow the same rule: both X and Y must be present or neither is copied.
-        if (drawingPanel1.JobInfo.ContainsKey((object) "WindX") && drawingPanel1.JobInfo.ContainsKey((object) "WindY"))
+        if (imported.JobInfo.ContainsKey("WindX") && imported.JobInfo.ContainsKey("WindY"))
         {
-          this.dp.JobInfo.Set((object) "WindX", drawingPanel1.JobInfo[(object) "WindX"].ToString());
-          this.dp.JobInfo.Set((object) "WindY", drawingPanel1.JobInfo[(object) "WindY"].ToString());
+          this.dp.JobInfo.Set("WindX", imported.JobInfo["WindX"].ToString());
+          this.dp.JobInfo.Set("WindY", imported.JobInfo["WindY"].ToString());
         }
-        for (int index = 0; index < drawingPanel1.Points.Count; ++index)
+        for (int index = 0; index < imported.Points.Count; ++index)
         {
           // Only points on the Column1 layer are taken, matching the layer cleared above.
-          if (((IEnumerable<string>) strArray1).Contains<string>(drawingPanel1.Points[index].Layer))
+          if (columnLayers.Contains(imported.Points[index].Layer))
           {
-            PointObject point = drawingPanel1.Points[index];
+            PointObject point = imported.Points[index];
             this.dp.Points.Add(point);
           }
         }
-        for (int index = 0; index < drawingPanel1.Lines.Count; ++index)
+        for (int index = 0; index < imported.Lines.Count; ++index)
         {
           // Only lines on the Wall1 layer are taken.
-          if (((IEnumerable<string>) strArray2).Contains<string>(drawingPanel1.Lines[index].Layer))
+          if (wallLayers.Contains(imported.Lines[index].Layer))
           {
-            LineObject line = drawingPanel1.Lines[index];
+            LineObject line = imported.Lines[index];
             this.dp.Lines.Add(line);
           }
         }
-        for (int index = 0; index < drawingPanel1.Polygons.Count; ++index)
+        for (int index = 0; index < imported.Polygons.Count; ++index)
         {
           // Only polygons on the Outline layer are taken.
-          if (((IEnumerable<string>) strArray3).Contains<string>(drawingPanel1.Polygons[index].Layer))
+          if (outlineLayers.Contains(imported.Polygons[index].Layer))
           {
-            PolygonObject polygon = drawingPanel1.Polygons[index];
+            PolygonObject polygon = imported.Polygons[index];
             this.dp.Polygons.Add(polygon);
           }
         }
@@ -399,22 +399,22 @@ namespace FootingDesigner
         this.SetLayerStatus();
         // The temporary panel is disposed whether or not loading succeeded. It is still null if
         // the dialog was cancelled or no "dp" file was found.
-        drawingPanel1?.Dispose();
+        imported?.Dispose();
         this.Cursor = Cursors.Default;
       }
     }
 
     private void mnuImportCsv_Click(object sender, EventArgs e)
     {
-      DataSet dataSet = (DataSet) null;
-      FileStream fileStream = (FileStream) null;
-      XmlTextWriter xmlTextWriter = (XmlTextWriter) null;
+      DataSet dataSet = null;
+      FileStream fileStream = null;
+      XmlTextWriter xmlTextWriter = null;
       try
       {
         if (this.dp.Changed)
         {
-          DialogResult num = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-          if (num == DialogResult.Cancel)
+          DialogResult answer = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+          if (answer == DialogResult.Cancel)
             return;
         }
         this.ofd.Title = "CSVﾃﾞｰﾀ";
@@ -431,7 +431,7 @@ namespace FootingDesigner
         this.LoadCsvData(this.ofd.FileName);
         // The info dialog opens right after the CSV import so the job details can be entered
         // before the save check below.
-        this.mnuInfo_Click((object) this, EventArgs.Empty);
+        this.mnuInfo_Click(this, EventArgs.Empty);
         // The job is saved only when a job title exists after the info dialog. Otherwise the
         // imported data stays unsaved.
         if (this.m_Fd.JobTitle != string.Empty)
@@ -439,7 +439,7 @@ namespace FootingDesigner
           // Load data is written to csv.Load.xml in the app data folder before the job save runs.
           string filePath = this.m_Fd.AppDataFolder + "\\csv.Load.xml";
           this.SaveLoadData(filePath);
-          this.mnuSave_Click((object) this, EventArgs.Empty);
+          this.mnuSave_Click(this, EventArgs.Empty);
         }
         this.m_Urm.ClearUndoStack();
         this.m_Urm.ClearRedoStack();
