@@ -321,15 +321,15 @@ public partial class Fd : IDisposable
 												// past BaseMax while the loop then exits.
 												if (f.BaseExtLength / f.t > Footing.BaseExtRatio)
 												{
-													var dye = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ厚に対するﾍﾞｰｽ跳ね出し寸法の比が規定値を超えました。\r\n";
-													if (f.Result.ToString().IndexOf(dye) == -1)
-														f.Result.Append(dye);
+													var message = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ厚に対するﾍﾞｰｽ跳ね出し寸法の比が規定値を超えました。\r\n";
+													if (f.Result.ToString().IndexOf(message) == -1)
+														f.Result.Append(message);
 												}
 												else if (f.B > Footing.BaseMax)
 												{
-													var dye = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ幅が規定値を超えました。\r\n";
-													if (f.Result.ToString().IndexOf(dye) == -1)
-														f.Result.Append(dye);
+													var message = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ幅が規定値を超えました。\r\n";
+													if (f.Result.ToString().IndexOf(message) == -1)
+														f.Result.Append(message);
 												}
 											}
 											else
@@ -352,9 +352,9 @@ public partial class Fd : IDisposable
 										var sngGp1 = (f.NlSum + f.WySum + f.Wf + f.Wd) / f.Af;
 										if (sngGp1 > Footing.SoilCapacity)
 										{
-											var dye = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽの接地圧が長期地耐力を超えています。\r\n";
-											if (f.Result.ToString().IndexOf(dye) == -1)
-												f.Result.Append(dye);
+											var message = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽの接地圧が長期地耐力を超えています。\r\n";
+											if (f.Result.ToString().IndexOf(message) == -1)
+												f.Result.Append(message);
 										}
 
 										f.GpLong = sngGp1;
@@ -424,15 +424,15 @@ public partial class Fd : IDisposable
 
 										if (f.BaseExtLength / f.t > Footing.BaseExtRatio)
 										{
-											var dye = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ厚に対するﾍﾞｰｽ跳ね出し寸法の比が規定値を超えました。\r\n";
-											if (f.Result.ToString().IndexOf(dye) == -1)
-												f.Result.Append(dye);
+											var message = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ厚に対するﾍﾞｰｽ跳ね出し寸法の比が規定値を超えました。\r\n";
+											if (f.Result.ToString().IndexOf(message) == -1)
+												f.Result.Append(message);
 										}
 										else if (f.B > Footing.BaseMax)
 										{
-											var dye = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ幅が規定値を超えました。\r\n";
-											if (f.Result.ToString().IndexOf(dye) == -1)
-												f.Result.Append(dye);
+											var message = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ幅が規定値を超えました。\r\n";
+											if (f.Result.ToString().IndexOf(message) == -1)
+												f.Result.Append(message);
 										}
 									}
 									else
@@ -481,9 +481,9 @@ public partial class Fd : IDisposable
 							BAR = Convert.ToSingle(f.BaseBar.Substring(1, 2));
 						else
 						{
-							var dye = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ筋が設定されていません。\r\n";
-							if (f.Result.ToString().IndexOf(dye) == -1)
-								f.Result.Append(dye);
+							var message = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ筋が設定されていません。\r\n";
+							if (f.Result.ToString().IndexOf(message) == -1)
+								f.Result.Append(message);
 						}
 
 						// 鉄筋径による許容応力度設定
@@ -544,9 +544,9 @@ public partial class Fd : IDisposable
 							// ベース筋ピッチ最小値以下の場合、エラーとする(但し、ピッチ変更はしない）
 							if (sngBBP3 < Footing.BaseBarPitchMin)
 							{
-								var dye = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ筋ﾋﾟｯﾁが最小ﾋﾟｯﾁ未満となりました。\r\n";
-								if (f.Result.ToString().IndexOf(dye) == -1)
-									f.Result.Append(dye);
+								var message = "・" + f.LocationAndRange + "の基礎梁でﾍﾞｰｽ筋ﾋﾟｯﾁが最小ﾋﾟｯﾁ未満となりました。\r\n";
+								if (f.Result.ToString().IndexOf(message) == -1)
+									f.Result.Append(message);
 							}
 
 							// 11:必要鉄筋ピッチの補正
