@@ -113,7 +113,7 @@ namespace FootingDesigner
                 this.m_Loading = true;
                 try
                 {
-                    // A slab without "t" is 150 thick in the calculation (Fd.5.cs); the standard
+                    // A slab without "t" is 150 thick in the calculation (Fd.StripFootingCalc.cs); the standard
                     // thickness is offered here.
                     this.txtThickness.Text = value.Info.ContainsKey("t") ? value.Info["t"].ToString() : Slab.StandardThickness.ToString();
                     for (int i = 0; i < BarKeys.Length; i++)
