@@ -406,9 +406,6 @@ namespace FootingDesigner
 
     private void mnuImportCsv_Click(object sender, EventArgs e)
     {
-      DataSet dataSet = null;
-      FileStream fileStream = null;
-      XmlTextWriter xmlTextWriter = null;
       try
       {
         if (this.dp.Changed)
@@ -450,12 +447,6 @@ namespace FootingDesigner
       }
       finally
       {
-        if (dataSet != null)
-          dataSet.Dispose();
-        if (xmlTextWriter != null && xmlTextWriter.WriteState != WriteState.Closed)
-          xmlTextWriter.Close();
-        if (fileStream != null)
-          fileStream.Close();
         // Layer status is refreshed whether or not the CSV import succeeded.
         this.SetLayerStatus();
         this.Cursor = Cursors.Default;
