@@ -25,9 +25,9 @@ namespace FootingDesigner
             try
             {
 
-                float l = (float)(15.0);
-                float t = (float)(15.0);
-                float yPitch = (float)(6.0);
+                float l = 15f;
+                float t = 15f;
+                float yPitch = 6f;
 
                 Pen pen0 = new Pen(Color.Black, 0.2f);
                 SolidBrush br1 = new SolidBrush(Color.Black);
@@ -68,7 +68,7 @@ namespace FootingDesigner
 
                 //b.[表頭]３行
 
-                t += (float)(5.0);                //とりあえず
+                t += 5f;                //とりあえず
 
                 //線を書く
 
@@ -714,7 +714,7 @@ namespace FootingDesigner
                             // thickness frames the thicker ones (100 and 120).
                             if (th == thinTh)
                             {
-                                r = (float)(0.5);
+                                r = 0.5f;
                                 // The frame is inset by r = 0.5 on each side. It is 18 wide inside
                                 // the 20-unit cell and offset - 1 tall.
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 2 * offset + r, 18, offset - 2 * r);
@@ -722,7 +722,7 @@ namespace FootingDesigner
                             }
                             else
                             {
-                                r = (float)(0.5);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 100 + 2 * r, q + 2 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 120 + 2 * r, q + 2 * offset + r, 18, offset - 2 * r);
                             }
@@ -732,13 +732,13 @@ namespace FootingDesigner
                         {
                             if (th == thinTh)
                             {
-                                r = (float)(0.5);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 3 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 80 + 2 * r, q + 3 * offset + r, 18, offset - 2 * r);
                             }
                             else
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 100 + 2 * r, q + 3 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 120 + 2 * r, q + 3 * offset + r, 18, offset - 2 * r);
                             }
@@ -747,13 +747,13 @@ namespace FootingDesigner
                         {
                             if (th == thinTh)
                             {
-                                r = (float)0.5;
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 4 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 80 + 2 * r, q + 4 * offset + r, 18, offset - 2 * r);
                             }
                             else
                             {
-                                r = (float)0.5f;
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 100 + 2 * r, q + 4 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 120 + 2 * r, q + 4 * offset + r, 18, offset - 2 * r);
                             }
@@ -762,13 +762,13 @@ namespace FootingDesigner
                         {
                             if (th == thinTh)
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 5 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 80 + 2 * r, q + 5 * offset + r, 18, offset - 2 * r);
                             }
                             else
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 100 + 2 * r, q + 5 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 120 + 2 * r, q + 5 * offset + r, 18, offset - 2 * r);
                             }
@@ -780,13 +780,13 @@ namespace FootingDesigner
                         {
                             if (th == thinTh)
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 6 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 80 + 2 * r, q + 6 * offset + r, 18, offset - 2 * r);
                             }
                             else
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 100 + 2 * r, q + 6 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 120 + 2 * r, q + 6 * offset + r, 18, offset - 2 * r);
                             }
@@ -795,13 +795,13 @@ namespace FootingDesigner
                         {
                             if (th == thinTh)
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 7 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 80 + 2 * r, q + 7 * offset + r, 18, offset - 2 * r);
                             }
                             else
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 100 + 2 * r, q + 7 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 120 + 2 * r, q + 7 * offset + r, 18, offset - 2 * r);
                             }
@@ -810,13 +810,13 @@ namespace FootingDesigner
                         {
                             if (th == thinTh)
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 8 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 80 + 2 * r, q + 8 * offset + r, 18, offset - 2 * r);
                             }
                             else
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 100 + 2 * r, q + 8 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 120 + 2 * r, q + 8 * offset + r, 18, offset - 2 * r);
                             }
@@ -825,13 +825,13 @@ namespace FootingDesigner
                         {
                             if (th == thinTh)
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 60 + 2 * r, q + 9 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 80 + 2 * r, q + 9 * offset + r, 18, offset - 2 * r);
                             }
                             else
                             {
-                                r = (float)(0.5f);
+                                r = 0.5f;
                                 g.DrawRectangle(pen0, 100 + 2 * r, q + 9 * offset + r, 18, offset - 2 * r);
                                 g.DrawRectangle(pen0, 120 + 2 * r, q + 9 * offset + r, 18, offset - 2 * r);
                             }
