@@ -682,8 +682,8 @@ namespace FootingDesigner
                     {
                         LineObject fgLine = tmpLines[i];
                         // Pieces that overlap the cantilever part are replaced by what is left
-                        // after removing it. Pieces that do not overlap it return nothing and are
-                        // kept unchanged.
+                        // after removing it, so a piece wholly inside it is dropped. Pieces that do
+                        // not overlap it return nothing and are kept unchanged.
                         Lines splitted = fgLine.GetSubtracted(fg.Canti);
                         if (splitted.Count > 0 || fgLine.IsDuplicate(fg.Canti))
                         {
