@@ -65,7 +65,7 @@ namespace SYRALIO
 		private Point3D				m_End = Point3D.Null;
 		private Point3D				m_Center1 = Point3D.Null;
 		private Point3D				m_Center2 = Point3D.Null;
-		private float				m_Radius = (float)0;
+		private float				m_Radius = 0;
 		private string				m_Text = string.Empty;
 		private Color				m_Color = Color.Black;
 		private int					m_N = 24;
@@ -384,11 +384,11 @@ namespace SYRALIO
 	{
 
 		private Point3D				m_Center = Point3D.Null;
-		private float				m_Diameter = (float)0;
+		private float				m_Diameter = 0;
 		private Color				m_Color = Color.Black;
-		private double				m_RotateX = (double)0;
-		private double				m_RotateY = (double)0;
-		private double				m_RotateZ = (double)0;
+		private double				m_RotateX = 0;
+		private double				m_RotateY = 0;
+		private double				m_RotateZ = 0;
 		private bool				m_IsFront = true;
 		private int					m_N = 24;
 
