@@ -818,12 +818,12 @@ public class Plan
             yws.Sort();
 
             //外部線を含む通芯間の寸法線を作図する
-            for (int i = 0; i < xss.Count - 1; i++)
+            for (int i = 0; i < xns.Count - 1; i++)
             {
 
                 //始終点座標値
-                float x1 = xss[i];
-                float x2 = xss[i + 1];
+                float x1 = xns[i];
+                float x2 = xns[i + 1];
                 PointF pt1;
                 PointF pt2;
 
@@ -844,11 +844,11 @@ public class Plan
             }
 
             //外部線を含む通芯間の寸法線を作図する
-            for (int i = 0; i < xns.Count - 1; i++)
+            for (int i = 0; i < xss.Count - 1; i++)
             {
                 //始終点座標値
-                float x1 = xns[i];
-                float x2 = xns[i + 1];
+                float x1 = xss[i];
+                float x2 = xss[i + 1];
                 PointF pt1;
                 PointF pt2;
                 if (!(xs.Contains(x1) && xs.Contains(x2)))
@@ -969,10 +969,10 @@ public class Plan
                         m_Drawing.AddText(layer, text, m_TextHeight, pm, m_TextStyle, 0);
 
                         //複筋の場合は横筋(下),縦筋(下)
-                        if (po.Info.ContainsKey("IsDouble") && po.Info.ContainsKey("HLowerBar") && po.Info.ContainsKey("HLowerBar"))
+                        if (po.Info.ContainsKey("IsDouble") && po.Info.ContainsKey("HLowerBar") && po.Info.ContainsKey("VLowerBar"))
                         {
                             string hlBar = po.Info["HLowerBar"].ToString();
-                            string vlBar = po.Info["HLowerBar"].ToString();
+                            string vlBar = po.Info["VLowerBar"].ToString();
 
                             text = "横筋(下):" + hlBar + ", 縦筋(下):" + vlBar;
 

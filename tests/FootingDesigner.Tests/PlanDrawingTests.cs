@@ -64,6 +64,51 @@ namespace FootingDesigner.Tests
 			}
 		}
 
+		[Fact]
+		public void PlanWritesTheSlabsLowerBarsAndDimensionsOnTheMarkedSide()
+		{
+			string file = Path.Combine( Path.GetTempPath(), "fd-plan-" + Guid.NewGuid() + ".dxf" );
+			try
+			{
+				using Designer d = new();
+				using Dialogs dialogs = new();
+				CalculationTests.DrawPlan( d, 45 );
+				// A double-bar slab, as frmSlabArea writes it, and grid lines X1, X2 with an unnamed line between them
+				// marked for its dimensions on the north side only.
+				PolygonObject slab = d.Dp.Polygons.Cast<PolygonObject>().Single( p => p.Layer == LayerEnum.SlabArea.ToString() );
+				slab.Info.Set( "IsDouble", true );
+				slab.Info.Set( "HLowerBar", "D10@200" );
+				slab.Info.Set( "VLowerBar", "D13@250" );
+				string layer = LayerEnum.BaseLine.ToString();
+				d.Dp.BaseLines.Add( new LineObject( new System.Drawing.PointF( 0, -500 ), new System.Drawing.PointF( 0, 3000 ), "X1", System.Drawing.Color.SkyBlue, 0.5f, System.Drawing.Drawing2D.DashStyle.DashDot, layer ) );
+				d.Dp.BaseLines.Add( new LineObject( new System.Drawing.PointF( 3640, -500 ), new System.Drawing.PointF( 3640, 3000 ), "X2", System.Drawing.Color.SkyBlue, 0.5f, System.Drawing.Drawing2D.DashStyle.DashDot, layer ) );
+				LineObject sub = new( new System.Drawing.PointF( 1820, -500 ), new System.Drawing.PointF( 1820, 3000 ), string.Empty, System.Drawing.Color.Black, 0.5f, System.Drawing.Drawing2D.DashStyle.DashDot, layer );
+				sub.Info.Set( "Dimension", "北側" );
+				d.Dp.BaseLines.Add( sub );
+				using ( Drawing dwg = new() { Scale = 100 } )
+				{
+					Plan plan = new( d.Fd, d.Dp, dwg ) { Paper = "A3", Origin = new System.Drawing.PointF( -5000, -4000 ) };
+					plan.Draw();
+					dwg.Write( file );
+				}
+
+				Dxf dxf = new();
+				dxf.Initialize();
+				dxf.Read( file );
+				var entities = Entities( dxf );
+				Assert.Contains( entities, e => e.Type == "TEXT" && e.Codes["1"] == "横筋(下):D10@200, 縦筋(下):D13@250" );
+				// Both spans beside the unnamed line lie on the north chain, the side X1-X2 is drawn on first.
+				string north = entities.First( e => e.Type == "DIMENSION" && e.Codes["13"] == "-5000" && e.Codes["14"] == "-1360" ).Codes["23"];
+				var spans = entities.Where( e => e.Type == "DIMENSION" && ( float.Parse( e.Codes["13"] ) == -3180 || float.Parse( e.Codes["14"] ) == -3180 ) ).ToList();
+				Assert.Equal( 2, spans.Count );
+				Assert.All( spans, e => Assert.Equal( north, e.Codes["23"] ) );
+			}
+			finally
+			{
+				File.Delete( file );
+			}
+		}
+
 		/// <summary>
 		/// "x1 y1 x2 y2" with the lower point first.
 		/// </summary>
