@@ -259,6 +259,7 @@ public partial class frmFooting : Form {
             this.m_LObject.Width = Fd.WidthLineFooting;
             //地中梁じゃない時
             if( !this.IsLowFooting() ) {
+                this.m_LObject.Style = Fd.StyleLineFooting;
                 //偏心時
                 if( bM ) {
                     this.m_LObject.IsHatching = true;

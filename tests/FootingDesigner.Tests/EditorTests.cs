@@ -207,6 +207,17 @@ namespace FootingDesigner.Tests
 			Assert.NotEqual( added, l.Info["Shape"].ToString() );
 			Assert.Equal( Footing.GetShape( l.Info["Type"].ToString(), shape.Text ).ToString(), l.Info["Shape"].ToString() );
 			Assert.Equal( "2-D16", new Footing( d.Fd, d.Dp, l ).UpperMainBar );
+
+			// A low footing (h1 under the standard height) is drawn dashed; raised again it is drawn solid.
+			Row( f, "h1" )["F_Value"] = "100";
+			Row( f, "h2" )["F_Value"] = "600";
+			C<Button>( f, "btnUpdate" ).PerformClick();
+			Assert.Equal( Fd.StyleLowFooting, d.Dp.Lines[0].Style );
+			Row( f, "h1" )["F_Value"] = "400";
+			Row( f, "h2" )["F_Value"] = "300";
+			C<Button>( f, "btnUpdate" ).PerformClick();
+			Assert.Empty( dlg.Seen );
+			Assert.Equal( Fd.StyleLineFooting, d.Dp.Lines[0].Style );
 		}
 
 		[Fact]
