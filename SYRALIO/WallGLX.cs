@@ -91,24 +91,30 @@ namespace SYRALIO
             //壁の幅
             float width = Point3D.GetDistance2D(new PointF(m_Vertexes[0].X, m_Vertexes[0].Y), new PointF(m_Vertexes[1].X, m_Vertexes[1].Y));
             // The wall is first built along +Y from the start point with thickness split across X,
-            // then rotated into place about line.Bottom.
+            // then rotated into place about the start point.
             PointF p1 = new PointF( m_Vertexes[0].X, m_Vertexes[0].Y);//始点
             PointF p2 = new PointF(m_Vertexes[1].X, m_Vertexes[1].Y);//終点
             Line2D line = new Line2D(p1, p2);
-            // Angle stays 0 for a line that is neither horizontal nor inclined, so the +Y layout
-            // is used unrotated.
+            // Angle stays 0 for a vertical line running up from its start, so the +Y layout is
+            // used unrotated.
             float angle = 0;
             if(line.IsHorizontal)
             {
-                // A horizontal wall turns the +Y layout by -90 degrees so it lies along X.
-                angle = -90;
+                // A horizontal wall turns the +Y layout by -90 degrees (+90 when it runs to -X) so
+                // it lies along X.
+                angle = p1.X < p2.X ? -90 : 90;
             }
             else if(line.IsInclined)
             {
-                // The line's angle from its bottom point is reduced by 90 because the unrotated
+                // The line's angle from its start point is reduced by 90 because the unrotated
                 // layout already points along +Y (90 degrees).
-                angle=line.GetAngle(line.Bottom);
+                angle=line.GetAngle(p1);
                 angle -= 90;
+            }
+            else if(p2.Y < p1.Y)
+            {
+                // A vertical wall running down turns the +Y layout half round.
+                angle = 180;
             }
             // Without openings the wall is a single box of six quads; the Z values come from the
             // four input vertices, so a sloped top or bottom follows them.
@@ -124,10 +130,10 @@ namespace SYRALIO
                 // Every corner rotates about the same pivot so the box keeps its shape.
                 if (angle != 0)
                 {
-                    p3 = ThreeD.Rotate2D(p3, line.Bottom, angle);
-                    p4 = ThreeD.Rotate2D(p4, line.Bottom, angle);
-                    p5 = ThreeD.Rotate2D(p5, line.Bottom, angle);
-                    p6 = ThreeD.Rotate2D(p6,line.Bottom,angle);
+                    p3 = ThreeD.Rotate2D(p3, p1, angle);
+                    p4 = ThreeD.Rotate2D(p4, p1, angle);
+                    p5 = ThreeD.Rotate2D(p5, p1, angle);
+                    p6 = ThreeD.Rotate2D(p6,p1,angle);
                 }
 
                 // The four corners are listed in an order that sets the winding used by
@@ -223,10 +229,10 @@ namespace SYRALIO
 
                         if (angle != 0)
                         {
-                            p3 = ThreeD.Rotate2D(p3, line.Bottom, angle);
-                            p4 = ThreeD.Rotate2D(p4, line.Bottom, angle);
-                            p5 = ThreeD.Rotate2D(p5, line.Bottom, angle);
-                            p6 = ThreeD.Rotate2D(p6, line.Bottom, angle);
+                            p3 = ThreeD.Rotate2D(p3, p1, angle);
+                            p4 = ThreeD.Rotate2D(p4, p1, angle);
+                            p5 = ThreeD.Rotate2D(p5, p1, angle);
+                            p6 = ThreeD.Rotate2D(p6, p1, angle);
                         }
                         // Find returns default(RectangleF) on no match, which equals
                         // RectangleF.Empty; an opening that is itself all zero is therefore

@@ -137,5 +137,23 @@ namespace FootingDesigner.Tests
 			Assert.Equal( home, GL.ModelviewMatrix );
 			Assert.Empty( dlg.Seen );
 		}
+
+		[Fact]
+		public void WallRunsFromItsStartToItsEndWhicheverWayItPoints()
+		{
+			// Start, end, and the corner heights; 200 thick.
+			foreach ( (float sx, float sy, float ex, float ey) in new[] { ( 0f, 1000f, 0f, 0f ), ( 1000f, 0f, 0f, 0f ), ( 1000f, 1000f, 0f, 0f ) } )
+			{
+				WallGLX wall = new( new[] { new Point3D( sx, sy, 0 ), new Point3D( ex, ey, 0 ), new Point3D( ex, ey, 2400 ), new Point3D( sx, sy, 2400 ) }, 200 );
+				List<float> v = wall.GetVertices( false );
+				float[] xs = Enumerable.Range( 0, v.Count / 3 ).Select( i => v[i * 3] ).ToArray();
+				float[] ys = Enumerable.Range( 0, v.Count / 3 ).Select( i => v[i * 3 + 1] ).ToArray();
+				// The wall's faces stay within half the thickness of the segment between its two points.
+				Assert.InRange( xs.Min(), System.Math.Min( sx, ex ) - 100.5f, System.Math.Min( sx, ex ) );
+				Assert.InRange( xs.Max(), System.Math.Max( sx, ex ), System.Math.Max( sx, ex ) + 100.5f );
+				Assert.InRange( ys.Min(), System.Math.Min( sy, ey ) - 100.5f, System.Math.Min( sy, ey ) );
+				Assert.InRange( ys.Max(), System.Math.Max( sy, ey ), System.Math.Max( sy, ey ) + 100.5f );
+			}
+		}
 	}
 }
